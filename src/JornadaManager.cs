@@ -535,9 +535,9 @@ public class JornadaManager : MonoBehaviour {
 			// stored Y to match. Row 6 is then left free for the new item below.
 			for (int k = pos.GetY (); k < 6; k++) {
 				if (ChequeoArriba (pos) != null) {
-					GameObject aux = panel [pos.GetX (), 1 + k];
-					aux.GetComponent<Ingrediente> ().pos.IncY (-1);				
-					panel [pos.GetX (), k] = aux;	
+					GameObject arriba = panel [pos.GetX (), 1 + k];
+					arriba.GetComponent<Ingrediente> ().pos.IncY (-1);				
+					panel [pos.GetX (), k] = arriba;	
 					panel [pos.GetX (), k].GetComponent<Ingrediente> ().UpdatePosicion ();
 				}
 			}
