@@ -968,6 +968,7 @@ public class Inventario : MonoBehaviour {
 		PlayerPrefs.SetInt ("Nivel", 0);
 		PlayerPrefs.SetInt ("Dinero", 15);
 		PlayerPrefs.SetInt ("Energia", vidas);
+		PlayerPrefs.SetString ("sysString", System.DateTime.Now.ToBinary ().ToString ());
 		PlayerPrefs.SetInt ("M0", 0);
 		PlayerPrefs.SetInt ("M1", 0);
 		PlayerPrefs.SetInt ("M2", 0);

@@ -98,14 +98,20 @@ public static class Escenas
         return s;
     }
 
-    /// <summary>A touch target at x,y, drawn with a sprite of its own name.</summary>
-    static GameObject Boton(string nombre, float x, float y, bool visible = true)
+    /// <summary>A touch target at x,y, drawn with the sprite of that name, else of its own.</summary>
+    static GameObject Boton(string nombre, float x, float y, string sprite = null)
     {
         GameObject g = Objeto(nombre, x, y);
-        SpriteRenderer s = g.AddComponent<SpriteRenderer>();
-        s.sprite = Resources.Load<Sprite>(nombre);
-        s.enabled = visible;
-        g.AddComponent<BoxCollider2D>().enabled = visible;
+        g.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(sprite ?? nombre);
+        g.AddComponent<BoxCollider2D>();
+        return g;
+    }
+
+    /// <summary>Hidden and not touchable till a script shows it.</summary>
+    static GameObject Oculto(GameObject g)
+    {
+        g.GetComponent<SpriteRenderer>().enabled = false;
+        g.GetComponent<BoxCollider2D>().enabled = false;
         return g;
     }
 
@@ -146,6 +152,39 @@ public static class Escenas
 
     static void Carrera()
     {
+        string[] ingredientes = { "Pan", "Carne", "Lechuga", "Tomate", "Queso", "Bacon", "Mostaza", "Ketchup", "Cebolla", "Pepino", "Huevo", "Barbacoa", "Jamon", "Guacamole" };
+        for (int i = 0; i < ingredientes.Length; i++)
+        {
+            string n = i == 0 ? "" : " " + i;
+            Boton("Ing" + n, 10 + 2 * i, 20, ingredientes[i] + "A").tag = "Ingrediente";
+            Texto("IngC" + n);
+            if (i >= 2)
+                Imagen("Can" + n, "Candado");
+        }
+        GameObject.Find("Ing 3").AddComponent<Agrande>();
+        string[,] botones = {
+            { "J", "BotonATrabajar" }, { "C", "BotonCompeticion" }, { "G1", "Recursos" }, { "G2", "Huerta" },
+            { "G3", "Salsas" }, { "G4", "Animal" }, { "P", "LeaderBoardsMulti" }, { "Logros", "LogrosMulti" },
+            { "Tienda", "TiendaMulti" }, { "Opciones", "OpcionesMulti" }, { "BotonSalir", "SalirYaMulti" },
+            { "MoreEnergy", null }, { "RecetarioIcono", null }, { "RecetarioIcono2", null } };
+        for (int i = 0; i < botones.GetLength(0); i++)
+            Boton(botones[i, 0], 10 + 2 * i, 10, botones[i, 1]);
+        foreach (string nombre in new[] { "J", "G1", "G2", "Tienda" })
+            GameObject.Find(nombre).AddComponent<Agrande>();
+        Receta(40, 10);
+        Mascota("Burgy").transform.parent = Objeto("Mascota").transform;
+        Imagen("Bocadillo").gameObject.AddComponent<Agrande>();
+        Imagen("Rayo").gameObject.AddComponent<Agrande>();
+        Dibujo("mas");
+        foreach (string nombre in new[] { "Texto", "Info", "Dinero", "Energia", "EnergiaExp", "MisionText", "PrimerTexto" })
+            Texto(nombre);
+        Texto("Precio5", "100");
+        Imagen("Peseto 5", "Peseto");
+        Imagen("Cartel", "CartelMedievo");
+        Imagen("MisionImage");
+        Imagen("Recetario");
+        Imagen("Recetario2", "RecetarioS");
+        Objeto("Fondo Bosque").AddComponent<AudioSource>();
     }
 
     static void Busqueda()

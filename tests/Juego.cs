@@ -1,4 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -11,17 +15,38 @@ using Xunit;
 /// <summary>Starts the game as the player does, on a Spanish machine, and drives it.</summary>
 static class Juego
 {
+    static Dictionary<FieldInfo, object> inicial = new Dictionary<FieldInfo, object>();
+
+    /// <summary>Every static of the game and the engine as a fresh process has it, kept before any test runs.</summary>
+    [ModuleInitializer]
+    internal static void Guardar()
+    {
+        foreach (Type t in typeof(Inventario).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                inicial[f] = Copia(f.GetValue(null));
+    }
+
+    /// <summary>A fresh copy of a collection, so that what the game adds to it does not stay.</summary>
+    static object Copia(object valor)
+    {
+        if (valor is Array a)
+            return a.Clone();
+        if (valor is ICollection && !(valor is Array))
+            return Activator.CreateInstance(valor.GetType(), valor);
+        return valor;
+    }
+
     /// <summary>
     /// A fresh process: every static of the game and the engine back to its first value. The
     /// saved prefs stay only when asked, as they would on disk.
     /// </summary>
     public static void Reiniciar(bool conservarPrefs = false)
     {
-        string archivo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prefs-pruebas.txt");
+        string archivo = Path.Combine(Path.GetTempPath(), "prefs-pruebas.txt");
         if (!conservarPrefs)
-            System.IO.File.Delete(archivo);
-        foreach (Type t in typeof(Inventario).Assembly.GetTypes().Where(t => t.TypeInitializer != null && !t.ContainsGenericParameters))
-            t.TypeInitializer.Invoke(null, null);
+            File.Delete(archivo);
+        foreach (KeyValuePair<FieldInfo, object> f in inicial)
+            f.Key.SetValue(null, Copia(f.Value));
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         CultureInfo.CurrentUICulture = new CultureInfo("es-ES");
         PlayerPrefs.Abrir(archivo);

@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Juego;
+
+public class MenuTests
+{
+    /// <summary>A saved game made from a new one, changed by cambiar, read back on a new start.</summary>
+    public static void PartidaGuardada(System.Action cambiar)
+    {
+        AlMenu();
+        cambiar();
+        Inventario.Guardar();
+        Motor.Salir();
+        AlMenu(conservarPrefs: true);
+    }
+
+    [Fact]
+    public void NuevaPartidaAbreElMenuConLaMascota()
+    {
+        AlMenu();
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.StartsWith("¡HOLA! SOY BURGY", Texto("Texto"));
+        Assert.Equal(" : 15", Texto("Dinero"));
+        Assert.Equal(" : 10", Texto("Energia"));
+        Tocar("Texto");
+        Assert.StartsWith("PARA EMPEZAR NUESTRA MISIÓN", Texto("Texto"));
+        SinErrores();
+    }
+
+    [Fact]
+    public void PartidaGuardadaSeLeeAlVolver()
+    {
+        AlMenu();
+        Tocar("Texto");
+        Tocar("G1");
+        Motor.Salir();
+        AlMenu(conservarPrefs: true);
+        Assert.Equal(2, Inventario.tuto);
+        Assert.StartsWith("INTENTA OBTENER AL MENOS 100", Texto("Texto"));
+    }
+
+    [Fact]
+    public void IngredienteConStockSeBloqueaYSeDesbloquea()
+    {
+        PartidaGuardada(() =>
+        {
+            Inventario.tuto = 8;
+            Inventario.contenedores[3].cantidad = 120;
+        });
+        Tocar("Ing 3");
+        Assert.True(Inventario.contenedores[3].bloqueado);
+        Assert.Equal(1f, GameObject.Find("Can 3").GetComponent<Image>().color.a);
+        Assert.Equal(9, Inventario.tuto);
+        Assert.Equal(1, PlayerPrefs.GetInt("Can3"));
+        Assert.Equal(9, PlayerPrefs.GetInt("Tuto"));
+        Tocar("Ing 3");
+        Assert.False(Inventario.contenedores[3].bloqueado);
+        Assert.Equal(0f, GameObject.Find("Can 3").GetComponent<Image>().color.a);
+    }
+}
