@@ -1,0 +1,50 @@
+using System;
+using UnityEngine;
+using Xunit;
+using static Juego;
+
+public class EnergiaTests
+{
+    /// <summary>A game after the tutorial at that energy, its clock that many minutes back.</summary>
+    static void Partida(int energia, int minutos)
+    {
+        MenuTests.PartidaGuardada(() =>
+        {
+            Inventario.tuto = 10;
+            Inventario.energia = energia;
+            PlayerPrefs.SetString("sysString", DateTime.Now.AddMinutes(-minutos).ToBinary().ToString());
+        });
+        Motor.Correr(1);
+    }
+
+    [Fact]
+    public void LaEnergiaVuelveConElTiempoHastaElTope()
+    {
+        Partida(3, 12);
+        Assert.Equal(" : 5", Texto("Energia"));
+        Assert.StartsWith("MÁS ENERGÍA EN: 4:", Texto("EnergiaExp"));
+        Partida(3, 40);
+        Assert.Equal(7, Inventario.energia);
+        Assert.Equal(" : 7", Texto("Energia"));
+        Assert.Equal(" ", Texto("EnergiaExp"));
+        SinErrores();
+    }
+
+    [Fact]
+    public void SinEnergiaElVideoDaTres()
+    {
+        Partida(0, 0);
+        Tocar("MoreEnergy");
+        Assert.Equal(3, Inventario.energia);
+        Assert.Equal(3, PlayerPrefs.GetInt("Energia"));
+    }
+
+    [Fact]
+    public void ConEnergiaMoreEnergyMandaALaTienda()
+    {
+        Partida(4, 0);
+        Tocar("MoreEnergy");
+        Assert.Equal("COMPRA MÁS ENERGÍA EN LA TIENDA", Texto("Info"));
+        Assert.Equal(4, Inventario.energia);
+    }
+}
