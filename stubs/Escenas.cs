@@ -187,8 +187,25 @@ public static class Escenas
         Objeto("Fondo Bosque").AddComponent<AudioSource>();
     }
 
+    /// <summary>The sounds of a piece joining a chain and of a chain taken.</summary>
+    static AudioClip[] Sonidos()
+    {
+        return new[] { (AudioClip)Resources.Load("golpito"), (AudioClip)Resources.Load("TITITI") };
+    }
+
     static void Busqueda()
     {
+        GameObject tablero = Objeto("Tablero", 0, 0);
+        tablero.AddComponent<AudioSource>();
+        tablero.AddComponent<LineRenderer>();
+        tablero.AddComponent<BusquedaManager>().mascota = Mascota("Mascota");
+        tablero.AddComponent<TouchManager>().audios = Sonidos();
+        Dibujo("fotoAyuda", false);
+        Texto("Text");
+        Imagen("I1");
+        Texto("T1");
+        Boton("BotonSalir", 10, 10, "SalirMulti");
+        Boton("BotonAyuda", 12, 10, "HelpMulti");
     }
 
     static void Jornada()

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public static class Jugador
 {
     /// <summary>Frames run after each command, so that pieces settle and timers move on.</summary>
-    const float despues = 1f;
+    const float despues = 0.6f;
 
     public static void Main()
     {

@@ -14,16 +14,17 @@ public class EnergiaTests
             Inventario.energia = energia;
             PlayerPrefs.SetString("sysString", DateTime.Now.AddMinutes(-minutos).ToBinary().ToString());
         });
-        Motor.Correr(1);
     }
 
     [Fact]
     public void LaEnergiaVuelveConElTiempoHastaElTope()
     {
         Partida(3, 12);
+        Motor.Correr(1);
         Assert.Equal(" : 5", Texto("Energia"));
         Assert.StartsWith("MÁS ENERGÍA EN: 4:", Texto("EnergiaExp"));
         Partida(3, 40);
+        Motor.Correr(1);
         Assert.Equal(7, Inventario.energia);
         Assert.Equal(" : 7", Texto("Energia"));
         Assert.Equal(" ", Texto("EnergiaExp"));

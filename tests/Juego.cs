@@ -60,16 +60,17 @@ static class Juego
         Tocar("Fondo");
     }
 
+    /// <summary>A tap, then the frames that the player runs after it.</summary>
     public static void Tocar(string nombre)
     {
         Motor.Tocar(GameObject.Find(nombre).transform.position);
-        Motor.Correr(1);
+        Motor.Correr(0.6f);
     }
 
     public static void Arrastrar(params Vector2[] puntos)
     {
         Motor.Arrastrar(puntos);
-        Motor.Correr(1);
+        Motor.Correr(0.6f);
     }
 
     public static string Texto(string nombre) { return GameObject.Find(nombre).GetComponent<UnityEngine.UI.Text>().text; }
