@@ -367,8 +367,8 @@ public class JornadaManager : MonoBehaviour {
 							misionText.text = "¡MISIÓN CUMPLIDA! " + Inventario.misiones [Inventario.mision].premio.ToString () + " MONEDAS GANADAS";
 							Inventario.cantidadMision = 0;
 							// The progress counter resets and the game moves to the next mission
-							// before MisionSuperada runs. That coroutine therefore reads the
-							// mission index after the advance.
+							// before MisionSuperada runs. That coroutine therefore pays the
+							// mission before the current index, then shows the new one.
 							Inventario.mision++;
 							StartCoroutine ("MisionSuperada");
 
@@ -751,7 +751,7 @@ public class JornadaManager : MonoBehaviour {
 		if (Inventario.sfx == 1) {
 			GetComponent<AudioSource> ().PlayOneShot (Resources.Load ("tititititi") as AudioClip);
 		}
-		Inventario.dinero += Inventario.misiones[Inventario.mision].premio;
+		Inventario.dinero += Inventario.misiones[Inventario.mision - 1].premio;
 		dineros.text = ": " + Inventario.dinero.ToString ();
 
 		yield return new WaitForSeconds (1.4f);

@@ -208,12 +208,63 @@ public static class Escenas
         Boton("BotonAyuda", 12, 10, "HelpMulti");
     }
 
+    /// <summary>
+    /// What a work day and the competition share: the board object with TouchManager2, sound and
+    /// line, the HUD, the particles and the buttons.
+    /// </summary>
+    static GameObject Ronda()
+    {
+        GameObject tablero = Objeto("Tablero", 0, 0);
+        tablero.AddComponent<AudioSource>();
+        tablero.AddComponent<LineRenderer>();
+        tablero.AddComponent<TouchManager2>().audios = Sonidos();
+        Objeto("Moneis").AddComponent<ParticleSystem>();
+        Objeto("Confeti").AddComponent<ParticleSystem>();
+        Texto("Descubierta").enabled = false;
+        Imagen("NewBurger").enabled = false;
+        Imagen("Recetario");
+        Imagen("Recetario2", "RecetarioS");
+        Dibujo("fotoAyuda", false);
+        Texto("Dinero");
+        Texto("Tiempo");
+        Imagen("Barra");
+        Boton("BotonStart", 10, 10, "Empezar");
+        Boton("BotonReset", 12, 10);
+        Boton("BotonSalir", 14, 10, "SalirMulti");
+        Boton("BotonAyuda", 16, 10, "HelpMulti");
+        return tablero;
+    }
+
     static void Jornada()
     {
+        JornadaManager jornada = Ronda().AddComponent<JornadaManager>();
+        jornada.cam = GameObject.Find("Main Camera");
+        jornada.mascota = Mascota("Mascota");
+        jornada.item = Prefab("Ingrediente");
+        jornada.dineros = GameObject.Find("Dinero").GetComponent<Text>();
+        jornada.tiempo = GameObject.Find("Tiempo").GetComponent<Text>();
+        jornada.fotoAyuda = GameObject.Find("fotoAyuda").GetComponent<SpriteRenderer>();
+        jornada.barra = GameObject.Find("Barra").GetComponent<Image>();
+        jornada.GoldIcon = Dibujo("GoldIcon");
+        jornada.moro = Texto("Oro");
+        jornada.misionImage = Imagen("MisionImage");
+        jornada.misionText = Texto("MisionText");
+        Imagen("Bocata", "CartelMedievo");
+        Boton("RecetarioIcono", 18, 10).AddComponent<Agrande>();
+        Receta(20, 10);
     }
 
     static void SeleccionRestaurante()
     {
+        ElegirRestaurante eleccion = Objeto("Restaurantes").AddComponent<ElegirRestaurante>();
+        eleccion.cam = GameObject.Find("Main Camera");
+        eleccion.pajaro = Prefab("Pajaro", Pajaro);
+        Dibujo("mas");
+        foreach (string nombre in new[] { "Dinero", "Info", "Energia", "EnergiaExp" })
+            Texto(nombre);
+        Boton("BotonSalir", 10, 10, "SalirMulti");
+        Boton("Hamburgueseria", 12, 10);
+        Boton("MoreEnergy", 14, 10);
     }
 
     static void Tienda()

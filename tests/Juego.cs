@@ -84,3 +84,26 @@ static class Juego
         o.GetType().GetField(campo, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, valor);
     }
 }
+
+static class Tablero
+{
+    /// <summary>Puts ingredient tipo on cell x,y of the running round's board.</summary>
+    public static void Celda(int x, int y, int tipo)
+    {
+        GameObject tablero = GameObject.Find("Tablero");
+        GameObject[,] panel = tablero.GetComponent<JornadaManager>() != null ? tablero.GetComponent<JornadaManager>().panel : tablero.GetComponent<Competicion>().panel;
+        panel[x, y].GetComponent<Ingrediente>().CargarTipoIngrediente(Inventario.tipos[tipo]);
+    }
+
+    /// <summary>Lays the burger up column x from row 0, then chains it.</summary>
+    public static void Hamburguesa(int x, params int[] capas)
+    {
+        Vector2[] puntos = new Vector2[capas.Length];
+        for (int y = 0; y < capas.Length; y++)
+        {
+            Celda(x, y, capas[y]);
+            puntos[y] = new Vector2(x, y);
+        }
+        Juego.Arrastrar(puntos);
+    }
+}

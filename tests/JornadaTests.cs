@@ -1,0 +1,105 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Juego;
+
+public class JornadaTests
+{
+    const int pan = 0, carne = 1, lechuga = 2;
+
+    /// <summary>A saved game with bread and meat stocked, changed by cambiar, on the menu.</summary>
+    static void Partida(System.Action cambiar)
+    {
+        MenuTests.PartidaGuardada(() =>
+        {
+            Inventario.contenedores[pan].cantidad = 100;
+            Inventario.contenedores[carne].cantidad = 100;
+            cambiar();
+        });
+    }
+
+    /// <summary>After the tutorial: J, then the restaurant, then the start button.</summary>
+    static void Trabajar()
+    {
+        Tocar("J");
+        Assert.Equal(4, Application.loadedLevel);
+        Tocar("Hamburgueseria");
+        Assert.Equal(3, Application.loadedLevel);
+        Tocar("BotonStart");
+    }
+
+    [Fact]
+    public void UnaRecetaPagaYGastaIngredientes()
+    {
+        Partida(() => Inventario.tuto = 4);
+        Tocar("J");
+        Assert.Equal(3, Application.loadedLevel);
+        Tocar("BotonStart");
+        Arrastrar(new Vector2(3, 2), new Vector2(4, 2), new Vector2(5, 2));
+        Assert.Equal(16, Inventario.dinero);
+        Assert.Equal(": 16", Texto("Dinero"));
+        Assert.Equal(118, Inventario.contenedores[pan].cantidad);
+        Assert.Equal(119, Inventario.contenedores[carne].cantidad);
+        // While gold lasts a recipe pays double, one gold a recipe.
+        Inventario.oro = 2;
+        Tablero.Hamburguesa(0, pan, carne, pan);
+        Assert.Equal(18, Inventario.dinero);
+        Assert.Equal(1, Inventario.oro);
+    }
+
+    [Fact]
+    public void UnaCadenaQueNoEsRecetaNoPaga()
+    {
+        Partida(() => Inventario.tuto = 4);
+        Tocar("J");
+        Tocar("BotonStart");
+        Tablero.Hamburguesa(0, pan, carne, carne, pan);
+        Assert.Equal(15, Inventario.dinero);
+        Assert.Equal("Equis", GameObject.Find("NewBurger").GetComponent<Image>().sprite.name);
+        Assert.Equal(118, Inventario.contenedores[pan].cantidad);
+        Assert.Equal(118, Inventario.contenedores[carne].cantidad);
+    }
+
+    [Fact]
+    public void UnaMisionCumplidaPagaSuPremioUnaVez()
+    {
+        Partida(() =>
+        {
+            Inventario.tuto = 10;
+            Inventario.contenedores[lechuga].cantidad = 100;
+            Inventario.cantidadMision = 9;
+        });
+        Trabajar();
+        int antes = Inventario.dinero;
+        Tablero.Hamburguesa(0, pan, carne, lechuga, pan);
+        Assert.Equal("¡MISIÓN CUMPLIDA! 10 MONEDAS GANADAS", Texto("MisionText"));
+        Motor.Correr(1.5f);
+        // The burger's 4 coins and the first mission's 10.
+        Assert.Equal(antes + 14, Inventario.dinero);
+        Assert.Equal(1, Inventario.mision);
+        Assert.Equal("0 DE 15 HAMBURGUESAS DE CARNE, LECHUGA Y TOMATE -> PREMIO: 30 MONEDAS", Texto("MisionText"));
+        Motor.Correr(40);
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(antes + 14, Inventario.dinero);
+    }
+
+    [Fact]
+    public void LaJornadaAcabaConElTiempoYGastaUnaEnergia()
+    {
+        Partida(() =>
+        {
+            Inventario.tuto = 10;
+            Inventario.energia = 1;
+        });
+        Trabajar();
+        Assert.Equal(0, Inventario.energia);
+        Motor.Correr(35);
+        Assert.Equal(3, Application.loadedLevel);
+        Motor.Correr(3);
+        Assert.Equal(1, Application.loadedLevel);
+        Tocar("J");
+        Tocar("Hamburgueseria");
+        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal("NO HAY ENERGÍA SUFICIENTE", Texto("Info"));
+    }
+}
