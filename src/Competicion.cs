@@ -599,7 +599,7 @@ public class Competicion : MonoBehaviour
         // After the round ends, any touch leaves; before it, only single touches are handled.
         if (Input.touchCount > 0 && pasada)
         {
-            Application.LoadLevel("MenuCarrera");
+            Application.LoadLevel("Carrera");
         }
         else if (Input.touchCount > 0 && !pasada)
         {

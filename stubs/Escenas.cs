@@ -277,5 +277,11 @@ public static class Escenas
 
     static void Competi()
     {
+        Competicion competicion = Ronda().AddComponent<Competicion>();
+        competicion.barra = GameObject.Find("Barra").GetComponent<Image>();
+        for (int i = 0; i < 14; i++)
+            competicion.precios.Add(Texto("Precio " + i));
+        Texto("Mejor");
+        Texto("Combo");
     }
 }
