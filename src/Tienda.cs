@@ -305,7 +305,7 @@ public class Tienda : MonoBehaviour {
 				energiaExp.text = (" ");
 			}
 			nivelM0.text = (Inventario.mejoras[0].ToString());
-			nivelM1.text = (Inventario.mejoras[1].ToString());
+			nivelM2.text = (Inventario.mejoras[2].ToString());
 			nivelM1.text = ((35 + Inventario.mejoras[1]*5).ToString());
 			nivelM3.text = (Inventario.mejoras[3].ToString());
 			precioM0.text = ((Inventario.mejoras[0]+1)*70).ToString();

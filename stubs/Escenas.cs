@@ -4,6 +4,7 @@
 // cells are the points x,y with x, y in 0..6; every other touch target stands outside that
 // square at its own point. Sprites are blank placeholders named as the scripts name them.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -267,8 +268,56 @@ public static class Escenas
         Boton("MoreEnergy", 14, 10);
     }
 
+    /// <summary>A filling of a custom burger: a piece that cycles its ingredient when tapped, hidden till its slot opens.</summary>
+    static GameObject Casero(string nombre, float x, float y)
+    {
+        GameObject g = Oculto(Boton(nombre, x, y));
+        g.AddComponent<Ingrediente>();
+        return g;
+    }
+
+    /// <summary>An upgrade for sale, tagged "Item".</summary>
+    static void Mejora(string nombre, int mejora, int precioPorNivel, float x)
+    {
+        GameObject g = Boton(nombre, x, 18);
+        g.tag = "Item";
+        Item item = g.AddComponent<Item>();
+        item.mejora = mejora;
+        item.precioPorNivel = precioPorNivel;
+        item.bonus = 1;
+    }
+
     static void Tienda()
     {
+        GameObject g = Objeto("Tienda");
+        Tienda tienda = g.AddComponent<Tienda>();
+        g.AddComponent<AudioSource>();
+        tienda.cam = GameObject.Find("Main Camera");
+        tienda.panes = new[] { "Pan A1", "Pan A2", "Pan B1", "Pan B2", "Pan C1", "Pan C2" }.Select(n => Dibujo(n, false)).ToArray();
+        tienda.carteles = new[] { "Cartel A", "Cartel B", "Cartel C" }.Select(n => Dibujo(n, false)).ToArray();
+        tienda.checkButtons = new[] { Oculto(Boton("CheckA", 10, 16)), Oculto(Boton("CheckB", 12, 16)), Oculto(Boton("CheckC", 14, 16)) };
+        tienda.caseroA = Casero("CaseroA", 10, 14);
+        tienda.caserosB = new[] { Casero("CaseroB1", 12, 14), Casero("CaseroB2", 14, 14) };
+        tienda.caserosC = new[] { Casero("CaseroC1", 16, 14), Casero("CaseroC2", 18, 14), Casero("CaseroC3", 20, 14) };
+        Mejora("Mejora0", 0, 70, 10);
+        Mejora("Mejora1", 1, 100, 12);
+        Mejora("Mejora2", 2, 60, 14);
+        Mejora("energias", 3, 50, 16);
+        for (int i = 1; i <= 3; i++)
+        {
+            Texto("Info" + i, "DESBLOQUEA CONSIGUIENDO MÁS DE " + new[] { 200, 500, 1000 }[i - 1] + " PUNTOS EN EL MODO COMPETICIÓN");
+            Boton("BotonC" + i, 8 + 2 * i, 12, "Crear");
+        }
+        foreach (string nombre in new[] { "DineroI", "Dinero", "Energia", "Dinero 1", "Dinero 2", "Dinero 3", "Dinero 4", "EnergiaExp", "Info", "nivelM0", "nivelM1", "nivelM2", "nivelM3" })
+            Texto(nombre);
+        Imagen("PesetoI", "Peseto");
+        Dibujo("FotoAyuda", false);
+        Boton("IngExpansion", 10, 10);
+        Boton("BotonD", 12, 10, "VerVideo");
+        Boton("BotonE", 14, 10, "VerVideo");
+        Boton("BotonSalir", 16, 10, "SalirMulti");
+        Boton("ayuda", 18, 10, "HelpMulti");
+        Boton("MoreEnergy", 20, 10);
     }
 
     static void Opciones()

@@ -1,0 +1,60 @@
+using UnityEngine;
+using Xunit;
+using static Juego;
+
+public class TiendaTests
+{
+    /// <summary>After the tutorial, changed by cambiar, in the shop.</summary>
+    static void Tienda(System.Action cambiar, bool conservarPrefs = false)
+    {
+        if (conservarPrefs)
+            AlMenu(conservarPrefs: true);
+        else
+            MenuTests.PartidaGuardada(() =>
+            {
+                Inventario.tuto = 10;
+                cambiar();
+            });
+        Tocar("Tienda");
+        Assert.Equal(5, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void UnaMejoraSeCompraSoloConDineroSuficiente()
+    {
+        Tienda(() => Inventario.dinero = 500);
+        Tocar("Mejora0");
+        Tocar("Mejora2");
+        Motor.Correr(1);
+        Assert.Equal(500 - 70 - 60, Inventario.dinero);
+        Assert.Equal("1", Texto("nivelM0"));
+        Assert.Equal("1", Texto("nivelM2"));
+        Assert.Equal("120", Texto("Dinero 3"));
+        Inventario.dinero = 5;
+        Tocar("Mejora1");
+        Assert.Equal("NO HAY DINERO SUFICIENTE", Texto("Info"));
+        Assert.Equal(0, Inventario.mejoras[1]);
+        Assert.Equal(5, Inventario.dinero);
+    }
+
+    [Fact]
+    public void UnaHamburguesaPropiaSeCreaSeGuardaYNoSeRepite()
+    {
+        // A best over 200 in the competition opens the first slot.
+        Tienda(() => Inventario.mejor = 300);
+        Tocar("BotonC1");
+        Tocar("CheckA");
+        Assert.Equal("LA HAMBURGUESA YA EXISTE", Texto("Info"));
+        Assert.False(GameObject.Find("CaseroA").GetComponent<SpriteRenderer>().enabled);
+        Tocar("BotonC1");
+        Tocar("CaseroA");
+        Tocar("CheckA");
+        Assert.Equal("HAMBURGUESA CREADA", Texto("Info"));
+        Motor.Salir();
+        Tienda(null, conservarPrefs: true);
+        SpriteRenderer casero = GameObject.Find("CaseroA").GetComponent<SpriteRenderer>();
+        Assert.True(casero.enabled);
+        Assert.Equal("LechugaA", casero.sprite.name);
+        Assert.Equal(2, Inventario.listaRecetas[30].ingredientes[1].indice);
+    }
+}
