@@ -322,6 +322,11 @@ public static class Escenas
 
     static void Opciones()
     {
+        Objeto("Opciones").AddComponent<Opciones>();
+        string[] opciones = { "Musica", "Sonido", "Idioma" };
+        for (int i = 0; i < opciones.Length; i++)
+            Boton(opciones[i], 10 + 2 * i, 10).AddComponent<Text>();
+        Boton("BotonSalir", 16, 10, "SalirMulti");
     }
 
     static void Competi()
