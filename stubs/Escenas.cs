@@ -3,7 +3,6 @@
 // they use, the public fields the Inspector would set and a position for each collider. Board
 // cells are the points x,y with x, y in 0..6; every other touch target stands outside that
 // square at its own point. Sprites are blank placeholders named as the scripts name them.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -116,13 +115,12 @@ public static class Escenas
         return g;
     }
 
-    static GameObject Camara()
+    static void Camara()
     {
         GameObject g = Objeto("Main Camera");
         g.tag = "MainCamera";
         g.AddComponent<Camera>();
         g.AddComponent<AudioSource>();
-        return g;
     }
 
     static GameObject Mascota(string nombre)

@@ -55,7 +55,7 @@ public class BusquedaTests
     [Fact]
     public void TrasElTutorialElMercadoCuestaDiezMonedasYUnaEnergia()
     {
-        MenuTests.PartidaGuardada(() =>
+        PartidaGuardada(() =>
         {
             Inventario.tuto = 10;
             Inventario.dinero = 5;

@@ -9,7 +9,7 @@ public class CompeticionTests
     /// <summary>After the tutorial with bread, meat and lettuce stocked: C, then the start button.</summary>
     static void Competir()
     {
-        MenuTests.PartidaGuardada(() =>
+        PartidaGuardada(() =>
         {
             Inventario.tuto = 10;
             Inventario.dinero = 150;

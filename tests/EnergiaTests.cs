@@ -8,7 +8,7 @@ public class EnergiaTests
     /// <summary>A game after the tutorial at that energy, its clock that many minutes back.</summary>
     static void Partida(int energia, int minutos)
     {
-        MenuTests.PartidaGuardada(() =>
+        PartidaGuardada(() =>
         {
             Inventario.tuto = 10;
             Inventario.energia = energia;

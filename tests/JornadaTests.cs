@@ -10,7 +10,7 @@ public class JornadaTests
     /// <summary>A saved game with bread and meat stocked, changed by cambiar, on the menu.</summary>
     static void Partida(System.Action cambiar)
     {
-        MenuTests.PartidaGuardada(() =>
+        PartidaGuardada(() =>
         {
             Inventario.contenedores[pan].cantidad = 100;
             Inventario.contenedores[carne].cantidad = 100;

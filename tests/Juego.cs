@@ -60,6 +60,16 @@ static class Juego
         Tocar("Fondo");
     }
 
+    /// <summary>A saved game made from a new one, changed by cambiar, read back on a new start.</summary>
+    public static void PartidaGuardada(Action cambiar)
+    {
+        AlMenu();
+        cambiar();
+        Inventario.Guardar();
+        Motor.Salir();
+        AlMenu(conservarPrefs: true);
+    }
+
     /// <summary>A tap, then the frames that the player runs after it.</summary>
     public static void Tocar(string nombre)
     {

@@ -5,16 +5,6 @@ using static Juego;
 
 public class MenuTests
 {
-    /// <summary>A saved game made from a new one, changed by cambiar, read back on a new start.</summary>
-    public static void PartidaGuardada(System.Action cambiar)
-    {
-        AlMenu();
-        cambiar();
-        Inventario.Guardar();
-        Motor.Salir();
-        AlMenu(conservarPrefs: true);
-    }
-
     [Fact]
     public void NuevaPartidaAbreElMenuConLaMascota()
     {

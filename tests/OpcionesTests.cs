@@ -6,7 +6,7 @@ public class OpcionesTests
 {
     static void Opciones()
     {
-        MenuTests.PartidaGuardada(() => Inventario.tuto = 10);
+        PartidaGuardada(() => Inventario.tuto = 10);
         Tocar("Opciones");
         Assert.Equal(6, Application.loadedLevel);
     }

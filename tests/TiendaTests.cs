@@ -10,7 +10,7 @@ public class TiendaTests
         if (conservarPrefs)
             AlMenu(conservarPrefs: true);
         else
-            MenuTests.PartidaGuardada(() =>
+            PartidaGuardada(() =>
             {
                 Inventario.tuto = 10;
                 cambiar();

@@ -106,6 +106,10 @@ namespace GoogleMobileAds.Common
 
         public void ShowInterstitial() { Debug.Log("Anuncio: intersticial mostrado"); }
 
-        public void DestroyInterstitial() { cargado = false; }
+        public void DestroyInterstitial()
+        {
+            Debug.Log("Anuncio: intersticial destruido");
+            cargado = false;
+        }
     }
 }

@@ -87,7 +87,7 @@ namespace GooglePlayGames
 
 namespace GooglePlayGames.BasicApi
 {
-    public enum ResponseStatus { Success }
+    public enum ResponseStatus { }
 }
 
 namespace GooglePlayGames.BasicApi.Events

@@ -15,8 +15,8 @@ namespace UnityEngine
         /// <summary>Seconds of one frame.</summary>
         public const float paso = 0.02f;
 
-        public static int escena = -1;
-        public static Touch[] toques = new Touch[0];
+        internal static int escena = -1;
+        internal static Touch[] toques = new Touch[0];
         /// <summary>What Debug.Log and the errors have said, in order.</summary>
         public static List<string> registro = new List<string>();
         /// <summary>Told of each line as it is logged.</summary>
