@@ -5,16 +5,13 @@ using static Juego;
 public class TiendaTests
 {
     /// <summary>After the tutorial, changed by cambiar, in the shop.</summary>
-    static void Tienda(System.Action cambiar, bool conservarPrefs = false)
+    static void Tienda(System.Action cambiar)
     {
-        if (conservarPrefs)
-            AlMenu(conservarPrefs: true);
-        else
-            PartidaGuardada(() =>
-            {
-                Inventario.tuto = 10;
-                cambiar();
-            });
+        PartidaGuardada(() =>
+        {
+            Inventario.tuto = 10;
+            cambiar();
+        });
         Tocar("Tienda");
         Assert.Equal(5, Application.loadedLevel);
     }
@@ -51,7 +48,8 @@ public class TiendaTests
         Tocar("CheckA");
         Assert.Equal("HAMBURGUESA CREADA", Texto("Info"));
         Motor.Salir();
-        Tienda(null, conservarPrefs: true);
+        AlMenu(conservarPrefs: true);
+        Tocar("Tienda");
         SpriteRenderer casero = GameObject.Find("CaseroA").GetComponent<SpriteRenderer>();
         Assert.True(casero.enabled);
         Assert.Equal("LechugaA", casero.sprite.name);

@@ -40,7 +40,7 @@ namespace UnityEngine
 
         public static void Correr(float segundos)
         {
-            for (int i = 0; i < Math.Round(segundos / paso); i++)
+            for (long i = (long)Math.Round(segundos / paso); i > 0; i--)
                 Fotograma();
         }
 
