@@ -72,9 +72,9 @@ public static class Jugador
         {
             foreach (Text t in g.componentes.OfType<Text>().Where(t => t.enabled))
                 Console.WriteLine(g.name + " = " + t.text);
-            foreach (SpriteRenderer s in g.componentes.OfType<SpriteRenderer>().Where(s => s.enabled && s.sprite != null))
+            foreach (SpriteRenderer s in g.componentes.OfType<SpriteRenderer>().Where(s => s.enabled && s.sprite != null && s.color.a > 0))
                 Console.WriteLine(g.name + " [" + s.sprite.name + "]");
-            foreach (Image i in g.componentes.OfType<Image>().Where(i => i.enabled && i.sprite != null))
+            foreach (Image i in g.componentes.OfType<Image>().Where(i => i.enabled && i.sprite != null && i.color.a > 0))
                 Console.WriteLine(g.name + " [" + i.sprite.name + "]");
         }
     }
