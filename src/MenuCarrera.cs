@@ -990,7 +990,7 @@ public class MenuCarrera : MonoBehaviour
                     }
                     else if (zona.name == "P" && Inventario.tuto>9)
                     {
-                        GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+                        GooglePlayGames.PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_PUNTUACIONES_ID");
                     }
                     else if (zona.name == "Logros" && Inventario.tuto>9)
                     {

@@ -44,7 +44,7 @@ public class CompeticionTests
     }
 
     [Fact]
-    public void UnNuevoRecordSeGuardaAbreLaCreacionYSePublica()
+    public void UnNuevoRecordSeGuardaAbreLaCreacionYSePublicaEnLaClasificacionDelMenu()
     {
         Competir();
         Poner(GameObject.Find("Tablero").GetComponent<Competicion>(), "dineroCompeti", 250);
@@ -53,6 +53,10 @@ public class CompeticionTests
         Assert.Equal(250, Inventario.mejor);
         Assert.Equal(1, Inventario.crear);
         Assert.Equal(250, PlayerPrefs.GetInt("Mejor"));
+        Assert.Contains("Play Games, clasificación LEADERBOARD_PUNTUACIONES_ID: 250", Motor.registro);
+        // The menu's P opens the same board.
+        Motor.registro.Clear();
+        Tocar("P");
         Assert.Contains("Play Games, clasificación LEADERBOARD_PUNTUACIONES_ID: 250", Motor.registro);
     }
 }
