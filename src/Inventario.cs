@@ -894,7 +894,7 @@ public class Inventario : MonoBehaviour {
 					tipos[0], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCB1")], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCB2")], tipos[0]
 				}, "Custom2", 6, false
 			);
-			listaRecetas [30] = new Receta (
+			if (PlayerPrefs.HasKey ("RCA")) listaRecetas [30] = new Receta (
 				new List<int> { 0, PlayerPrefs.GetInt ("RCA"), 0
 				},
 				new List<TipoIngrediente> {
@@ -910,14 +910,14 @@ public class Inventario : MonoBehaviour {
 					tipos[0], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCC1")], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCC2")], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCC3")], tipos[0]
 				}, "Custom3", 20, false
 			);
-			listaRecetas [31] = new Receta (
+			if (PlayerPrefs.HasKey ("RCB1")) listaRecetas [31] = new Receta (
 				new List<int> { 0, PlayerPrefs.GetInt ("RCB1"), PlayerPrefs.GetInt ("RCB2"), 0
 				},
 				new List<TipoIngrediente> {
 					tipos[0], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCB1")], (TipoIngrediente)mapa[PlayerPrefs.GetInt ("RCB2")], tipos[0]
 				}, "Custom2", 6, false
 			);
-			listaRecetas [30] = new Receta (
+			if (PlayerPrefs.HasKey ("RCA")) listaRecetas [30] = new Receta (
 				new List<int> { 0, PlayerPrefs.GetInt ("RCA"), 0
 				},
 				new List<TipoIngrediente> {

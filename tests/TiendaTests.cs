@@ -37,8 +37,19 @@ public class TiendaTests
     [Fact]
     public void UnaHamburguesaPropiaSeCreaSeGuardaYNoSeRepite()
     {
-        // A best over 200 in the competition opens the first slot.
-        Tienda(() => Inventario.mejor = 300);
+        // A best over 500 in the competition opens the first two slots. B saved alone reads back
+        // with A still empty.
+        Tienda(() => Inventario.mejor = 600);
+        Tocar("BotonC2");
+        Tocar("CaseroB1");
+        Tocar("CaseroB2");
+        Tocar("CheckB");
+        Assert.Equal("HAMBURGUESA CREADA", Texto("Info"));
+        Motor.Salir();
+        AlMenu(conservarPrefs: true);
+        Tocar("Tienda");
+        Assert.False(GameObject.Find("CaseroA").GetComponent<SpriteRenderer>().enabled);
+        Assert.Equal(-1, Inventario.listaRecetas[30].ingredientes[1].indice);
         Tocar("BotonC1");
         Tocar("CheckA");
         Assert.Equal("LA HAMBURGUESA YA EXISTE", Texto("Info"));
@@ -54,5 +65,6 @@ public class TiendaTests
         Assert.True(casero.enabled);
         Assert.Equal("LechugaA", casero.sprite.name);
         Assert.Equal(2, Inventario.listaRecetas[30].ingredientes[1].indice);
+        Assert.Equal("TomateA", GameObject.Find("CaseroB1").GetComponent<SpriteRenderer>().sprite.name);
     }
 }
