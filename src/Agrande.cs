@@ -11,7 +11,7 @@ public class Agrande : MonoBehaviour{
 	void Start () {
 		// Only the objects named "Bocadillo" and "Rayo" are read through their Image's
 		// RectTransform. Every other object uses its own transform. The same name test is repeated
-		// in both coroutines.
+		// in both coroutines and in Para.
 		if(gameObject.name == "Bocadillo" || gameObject.name == "Rayo"){
 			normal = GetComponent<Image> ().rectTransform.localScale;
 		}
@@ -27,10 +27,16 @@ public class Agrande : MonoBehaviour{
 		StartCoroutine ("Agrandar");
 	}
 
-	/* Detiene el zoom. */
+	/* Detiene el zoom y devuelve el tamaño normal. */
 	public void Para(){
 		StopCoroutine ("Agrandar");
 		StopCoroutine ("Disminuir");
+		if(gameObject.name == "Bocadillo" || gameObject.name == "Rayo"){
+			GetComponent<Image>().rectTransform.localScale=normal;
+		}
+		else{
+			transform.localScale = normal;
+		}
 	}
 
 	/* Gestiona el zoom creciente. */

@@ -20,8 +20,11 @@ public class Energias2 : MonoBehaviour {
 			// At the cap it yields each frame, polling until energy drops again.
 			if (Inventario.energia < Inventario.mejoras[3] ) {
 				yield return new WaitForSeconds (3000);
-				Inventario.energia++;
-				Inventario.Guardar ();
+				// Energy may have reached the cap by other means during the wait.
+				if (Inventario.energia < Inventario.mejoras[3]) {
+					Inventario.energia++;
+					Inventario.Guardar ();
+				}
 			} else {
 				yield return null;
 			}
@@ -38,13 +41,14 @@ public class Energias2 : MonoBehaviour {
 		int minI = currentDate.Minute - oldDate.Minute;
 		TimeSpan differenceTime = currentDate.Subtract(oldDate);
 		
-		// differenceTime is not recomputed inside the loop, so once the wait has passed it keeps
-		// granting until energy reaches the cap.
+		// Each point granted takes minutosEspera off differenceTime, so one point comes per
+		// interval passed, up to the cap.
 		while(Inventario.energia < Inventario.mejoras[3] && differenceTime.TotalMinutes >= minutosEspera){
 			print("Vida*");
 			Inventario.energia++;
 			Inventario.Guardar ();
 			minI -= minutosEspera;
+			differenceTime -= TimeSpan.FromMinutes(minutosEspera);
 			PlayerPrefs.SetString("sysString", DateTime.Now.ToBinary().ToString());  
 		}
 	}

@@ -12,7 +12,7 @@ public class Inventario : MonoBehaviour {
 	/// <summary>
 	/// Layout: entries 0 to 13 are the ingredients in index order, each starting at 0. Entries 14
 	/// and 15 are a second pan container and a second carne container, each starting at 70. Guardar
-	/// and Cargar only cover entries 0 to 14.
+	/// and Cargar cover entries 0 to 15.
 	/// </summary>
 	public static List<Contenedor> contenedores = new List<Contenedor>();
 	public static int nivel = 0;
@@ -36,8 +36,8 @@ public class Inventario : MonoBehaviour {
 	public static List<Receta> listaRecetas = new List<Receta>();
 	public static List<Receta> listaSecretas = new List<Receta>();
 	/// <summary>
-	/// Maps an ingredient index (0 to 13) to its TipoIngrediente. It is the only way saved integer
-	/// indices are turned back into ingredients.
+	/// Maps an ingredient index (0 to 13) to its TipoIngrediente, and -1, an empty custom slot, to
+	/// nulo. It is the only way saved integer indices are turned back into ingredients.
 	/// </summary>
 	private static Hashtable mapa = new Hashtable();
 	private static Hashtable mapaRecetas = new Hashtable();
@@ -119,6 +119,7 @@ public class Inventario : MonoBehaviour {
 				contenedores.Add (new Contenedor (tI, 0));
 				mapa.Add (index++, tI);
 			}
+			mapa.Add (-1, nulo);
 			// Añadimos el pan y la carne al inicio
 			contenedores.Add (new Contenedor (pan, 70));
 			contenedores.Add (new Contenedor (carne, 70));
@@ -699,6 +700,7 @@ public class Inventario : MonoBehaviour {
 		PlayerPrefs.SetInt("Can12", ConvierteAInt(contenedores[12].bloqueado));
 		PlayerPrefs.SetInt("Can13", ConvierteAInt(contenedores[13].bloqueado));
 		PlayerPrefs.SetInt("Can14", ConvierteAInt(contenedores[14].bloqueado));
+		PlayerPrefs.SetInt("Can15", ConvierteAInt(contenedores[15].bloqueado));
 		PlayerPrefs.SetInt("C0", contenedores[0].cantidad);
 		PlayerPrefs.SetInt("C1", contenedores[1].cantidad);
 		PlayerPrefs.SetInt("C2", contenedores[2].cantidad);
@@ -714,6 +716,7 @@ public class Inventario : MonoBehaviour {
 		PlayerPrefs.SetInt("C12", contenedores[12].cantidad);
 		PlayerPrefs.SetInt("C13", contenedores[13].cantidad);
 		PlayerPrefs.SetInt("C14", contenedores[14].cantidad);
+		PlayerPrefs.SetInt("C15", contenedores[15].cantidad);
 		PlayerPrefs.SetInt ("A1", listaRecetas [1].descubierta);
 		PlayerPrefs.SetInt ("A2", listaRecetas [2].descubierta);
 		PlayerPrefs.SetInt ("A3", listaRecetas[3].descubierta);
@@ -793,6 +796,7 @@ public class Inventario : MonoBehaviour {
 		contenedores [12].bloqueado = ConvierteABool(PlayerPrefs.GetInt ("Can12"));
 		contenedores [13].bloqueado = ConvierteABool(PlayerPrefs.GetInt ("Can13"));
 		contenedores [14].bloqueado = ConvierteABool(PlayerPrefs.GetInt ("Can14"));
+		contenedores [15].bloqueado = ConvierteABool(PlayerPrefs.GetInt ("Can15"));
 		contenedores [0].cantidad = PlayerPrefs.GetInt ("C0");
 		contenedores [1].cantidad = PlayerPrefs.GetInt ("C1");
 		contenedores [2].cantidad = PlayerPrefs.GetInt ("C2");
@@ -808,6 +812,7 @@ public class Inventario : MonoBehaviour {
 		contenedores [12].cantidad = PlayerPrefs.GetInt ("C12");
 		contenedores [13].cantidad = PlayerPrefs.GetInt ("C13");
 		contenedores [14].cantidad = PlayerPrefs.GetInt ("C14");
+		contenedores [15].cantidad = PlayerPrefs.GetInt ("C15");
 		listaRecetas [1].descubierta = PlayerPrefs.GetInt ("A1");
 		listaRecetas [2].descubierta = PlayerPrefs.GetInt ("A2");
 		listaRecetas[3].descubierta = PlayerPrefs.GetInt ("A3");
@@ -925,6 +930,8 @@ public class Inventario : MonoBehaviour {
 				}, "Custom1", 4, false
 			);
 		}
+		// The rebuilt customs keep the always-discovered status that Awake gives them.
+		listaRecetas [30].descubierta = listaRecetas [31].descubierta = listaRecetas [32].descubierta = 1;
 		Debug.Log ("Cargada la burger 30 como: " + listaRecetas[30].ingredientes[1].indice);
 	}
 

@@ -103,7 +103,12 @@ public class MenuCarrera : MonoBehaviour
         }
         if(Application.loadedLevel==1)
         {
-            // The banner is 280 by 40 at the top left and is built anew on every menu load.
+            // The banner is 280 by 40 at the top left and is built anew on every menu load. One
+            // left hidden by Options is destroyed first.
+            if (this.bannerView != null)
+            {
+                this.bannerView.Destroy();
+            }
             this.adSize = new AdSize(280,40);
             this.bannerView = new BannerView("YOUR_AD_UNIT_ID", this.adSize, AdPosition.TopLeft);
             AdRequest request = new AdRequest.Builder().Build();
@@ -290,8 +295,8 @@ public class MenuCarrera : MonoBehaviour
                         Inventario.listaRecetas[10].descubierta = 1;
                     }
                 }
-                // The mascot is removed once the tutorial is past step 8, and the mission banner
-                // takes its place.
+                // The mission banner shows once the tutorial is past step 8. The mascot stays for
+                // step 9's last phrase, and is removed from step 10 on.
                 textoCalveras.GetComponent<Text>().text = " ";
                 misionImage.enabled = true;
                 cartel.enabled = true;
@@ -323,8 +328,11 @@ public class MenuCarrera : MonoBehaviour
                     misionImage.sprite = Resources.Load<Sprite>("Pizeria");
                 }
                 
-                Destroy(this.mascota);
-                Destroy(GameObject.Find("Bocadillo"));
+                if (Inventario.tuto > 9)
+                {
+                    Destroy(this.mascota);
+                    Destroy(GameObject.Find("Bocadillo"));
+                }
                 
             }
             // This is a money floor after the tutorial. If bread or meat is below 100 and money is
@@ -353,7 +361,7 @@ public class MenuCarrera : MonoBehaviour
             // This restores the tutorial state on every return to the menu. Steps 2, 5 and 7 move
             // forward on their own once their goal is met. For example, step 2 becomes step 3 as
             // soon as containers 0 and 1 are both 100 or more.
-            if (Inventario.tuto==0 || Inventario.tuto==3 || Inventario.tuto==6)
+            if (Inventario.tuto==0 || Inventario.tuto==3 || Inventario.tuto==6 || Inventario.tuto==9)
             {
                 textoCalveras.GetComponent<Text>().text = frases[Inventario.tuto];
                 bocadillo.GetComponent<Agrande>().Dale();
@@ -757,9 +765,12 @@ public class MenuCarrera : MonoBehaviour
                             {
                                 Inventario.tuto++;
                             }
-                            // This tutorial work round spends 1 energy, and bread and meat are
-                            // reset to 120 first so the round always has stock.
-                            Inventario.energia--;
+                            // This tutorial work round spends 1 energy while there is any, and
+                            // bread and meat are reset to 120 first so the round always has stock.
+                            if (Inventario.energia > 0)
+                            {
+                                Inventario.energia--;
+                            }
                             StopCoroutine(MyCoroutine());
                             StopCoroutine(Timer());
                             Energias.Reseteo();
@@ -1059,6 +1070,14 @@ public class MenuCarrera : MonoBehaviour
                     }
                     if (zona.name == "P")
                     {
+                        // Retries sign-in if the first attempt failed, in either language.
+                        if(Inventario.autentico==false)
+                        {
+                            Social.localUser.Authenticate((bool success) =>
+                            {
+                                Inventario.autentico = success;
+                            });
+                        }
                         zona.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("LeaderBoardsMultiP");
                     }
                     if (zona.name == "BotonSalir")
@@ -1076,6 +1095,13 @@ public class MenuCarrera : MonoBehaviour
                     }
                     if (zona.name == "Logros")
                     {
+                        if (Inventario.autentico == false)
+                        {
+                            Social.localUser.Authenticate((bool success) =>
+                            {
+                                Inventario.autentico = success;
+                            });
+                        }
                        zona.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("LogrosMultiP");
                     }
                     // The recipe preview is shown only while the finger is down. The sprite is

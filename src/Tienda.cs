@@ -603,7 +603,7 @@ public class Tienda : MonoBehaviour {
 				}else if(hit != null && hit.name.Equals("CheckC")){
 					
 					List<int> f = new List<int>{0,caserosC[0].GetComponent<Ingrediente>().tipoIng.indice,caserosC[1].GetComponent<Ingrediente>().tipoIng.indice,caserosC[2].GetComponent<Ingrediente>().tipoIng.indice,0};
-					Receta r = new Receta(f, new List<TipoIngrediente>{Inventario.tipos[0],caserosC[0].GetComponent<Ingrediente>().tipoIng,caserosC[1].GetComponent<Ingrediente>().tipoIng,caserosC[2].GetComponent<Ingrediente>().tipoIng, Inventario.tipos[0]}, "C1",7,true);
+					Receta r = new Receta(f, new List<TipoIngrediente>{Inventario.tipos[0],caserosC[0].GetComponent<Ingrediente>().tipoIng,caserosC[1].GetComponent<Ingrediente>().tipoIng,caserosC[2].GetComponent<Ingrediente>().tipoIng, Inventario.tipos[0]}, "C2",7,true);
 					caserosC[0].GetComponent<Ingrediente>().Para();
 					caserosC[1].GetComponent<Ingrediente>().Para();
 					caserosC[2].GetComponent<Ingrediente>().Para();

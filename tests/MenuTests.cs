@@ -28,10 +28,12 @@ public class MenuTests
         AlMenu(conservarPrefs: true);
         Assert.Equal(2, Inventario.tuto);
         Assert.StartsWith("INTENTA OBTENER AL MENOS 100", Texto("Texto"));
+        // The second carne container keeps the new game's stock.
+        Assert.Equal(0, Inventario.contenedores[15].cantidad);
     }
 
     [Fact]
-    public void IngredienteConStockSeBloqueaYSeDesbloquea()
+    public void IngredienteConStockSeBloqueaYSeDesbloqueaYElTutorialAcabaTrasVolver()
     {
         PartidaGuardada(() =>
         {
@@ -44,8 +46,15 @@ public class MenuTests
         Assert.Equal(9, Inventario.tuto);
         Assert.Equal(1, PlayerPrefs.GetInt("Can3"));
         Assert.Equal(9, PlayerPrefs.GetInt("Tuto"));
+        // Back at step 9, the mascot says its last phrase, and the next tap ends the tutorial.
+        Motor.Salir();
+        AlMenu(conservarPrefs: true);
+        Assert.StartsWith("¡PERFECTO, YA LO TIENES!", Texto("Texto"));
         Tocar("Ing 3");
+        Assert.Equal(10, Inventario.tuto);
+        Assert.Equal(" ", Texto("Texto"));
         Assert.False(Inventario.contenedores[3].bloqueado);
         Assert.Equal(0f, GameObject.Find("Can 3").GetComponent<Image>().color.a);
+        SinErrores();
     }
 }

@@ -67,4 +67,14 @@ public class TiendaTests
         Assert.Equal(2, Inventario.listaRecetas[30].ingredientes[1].indice);
         Assert.Equal("TomateA", GameObject.Find("CaseroB1").GetComponent<SpriteRenderer>().sprite.name);
     }
+
+    [Fact]
+    public void LasCaserasGuardadasVaciasSeLeenVacias()
+    {
+        // Every slot saved as -1, as NuevasCaseras leaves them: the game still starts.
+        Tienda(() => Inventario.NuevasCaseras());
+        Assert.Equal(14, Inventario.misiones.Count);
+        Assert.False(GameObject.Find("CaseroC1").GetComponent<SpriteRenderer>().enabled);
+        SinErrores();
+    }
 }
