@@ -166,14 +166,13 @@ public class BusquedaManager : MonoBehaviour {
 		int aux = 0;
 		foreach(GameObject i in borrados){
 			aux += i.GetComponent<Ingrediente> ().cantidad;
-			// Every amount is credited to the container of borrados[0]'s type, so the combo is
-			// treated as a single type. When that type is 0, container 0 gets the amount twice.
+			// Every amount is credited once to the container of borrados[0]'s type, so the combo is
+			// treated as a single type. RellenarItems needs a non-empty borrados list, because
+			// borrados[0] is read here and below.
 			if (borrados [0].GetComponent<Ingrediente> ().tipoIng.indice == 0) {
 				Inventario.contenedores [0].cantidad += i.GetComponent<Ingrediente> ().cantidad;
 				}
-			// RellenarItems needs a non-empty borrados list, because borrados[0] is read here and
-			// below.
-			Inventario.contenedores [borrados[0].GetComponent<Ingrediente> ().tipoIng.indice].cantidad += i.GetComponent<Ingrediente> ().cantidad;
+			else Inventario.contenedores [borrados[0].GetComponent<Ingrediente> ().tipoIng.indice].cantidad += i.GetComponent<Ingrediente> ().cantidad;
 		}
 
 		// Achievement increments are only sent for type indices 2 to 13. Types 0 and 1 increment
@@ -267,8 +266,8 @@ public class BusquedaManager : MonoBehaviour {
 		foreach (TipoIngrediente ing in tipos) {
 			total += ing.prob;
 		}
-		/* Se genera un número aleatorio entre cero y el total. */
-		int rand = UnityEngine.Random.Range (0, total+1);
+		/* Se genera un número aleatorio entre uno y el total. */
+		int rand = UnityEngine.Random.Range (1, total+1);
 		cnt = 0;
 		/* Van desde le primer al último valor de los tipos de ingrediente existentes. */
 		while (cnt < tipos.Count) {
@@ -280,7 +279,7 @@ public class BusquedaManager : MonoBehaviour {
 			}
 			cnt++;
 		}
-		// If total is 0, or every prob is 0, rand is 0 and index 0 is returned.
+		// A type with prob 0 is never reached, since rand is at least 1.
 		return cnt;
 	}
 

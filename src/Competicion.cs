@@ -404,11 +404,13 @@ public class Competicion : MonoBehaviour
             }
         }
         
-        // No recipe matched: show the cross image. The sound flag and the banner both depend on
-        // sfx here.
-        if (sonido && Inventario.sfx == 1)
+        // No recipe matched: show the cross image, with its sound when sfx is on.
+        if (sonido)
         {
-            GetComponent<AudioSource>().PlayOneShot(Resources.Load("TRON") as AudioClip);
+            if (Inventario.sfx == 1)
+            {
+                GetComponent<AudioSource>().PlayOneShot(Resources.Load("TRON") as AudioClip);
+            }
             StopCoroutine("DesactivaDescubierta");
             GameObject.Find("NewBurger").GetComponent<Image>().enabled = true;
             GameObject.Find("NewBurger").GetComponent<Image>().sprite = Resources.Load<Sprite>("Equis");
@@ -612,7 +614,7 @@ public class Competicion : MonoBehaviour
                 Collider2D hit = Physics2D.OverlapPoint(touchPos);
 
                 // On release, buttons revert to unpressed sprites; closing the help image resumes
-                // the clock.
+                // the clock once the board is up.
                 if (Input.touches[0].phase == TouchPhase.Ended)
                 {
                     GameObject.Find("BotonReset").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("BotonReset");
@@ -630,23 +632,25 @@ public class Competicion : MonoBehaviour
                     if (fotoAyuda.enabled)
                     {
                         fotoAyuda.enabled = false;
-                        StartCoroutine("Contador");
+                        if (panel[0, 0] != null)
+                        {
+                            StartCoroutine("Contador");
+                        }
                     }
 
-                    // hit is null when the touch is off every collider, and this access then
-                    // throws.
-                    if (hit.name == "BotonStart")
+                    // hit is null when the touch is off every collider.
+                    if (hit != null && hit.name == "BotonStart")
                     {
                         StartTodo();
                         StartCoroutine("Contador");
                     }
-                    else if (hit.name == "BotonAyuda")
+                    else if (hit != null && hit.name == "BotonAyuda")
                     {
                         fotoAyuda.enabled = true;
                         StopCoroutine("Contador");
                     }
 
-                    if (hit.name == "BotonReset")
+                    if (hit != null && hit.name == "BotonReset")
                     {
                        
                         ResetPanel();
@@ -655,7 +659,7 @@ public class Competicion : MonoBehaviour
 
 
                     //Comprobación para el botón de salir.
-                    if (hit.name == "BotonSalir")
+                    if (hit != null && hit.name == "BotonSalir")
                     {
                         //comprobación de records
                         if (Inventario.mejor < dineroCompeti)
@@ -688,20 +692,20 @@ public class Competicion : MonoBehaviour
                 }
                 if (Input.touches[0].phase == TouchPhase.Began)
                 {
-                    if (hit.name == "BotonSalir")
+                    if (hit != null && hit.name == "BotonSalir")
                     {
                         hit.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("SalirMultiP");
                     }
-                    if (hit.name == "BotonAyuda")
+                    if (hit != null && hit.name == "BotonAyuda")
                     {
                         hit.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("HelpMultiP");
                     }
-                    if (hit.name == "BotonReset")
+                    if (hit != null && hit.name == "BotonReset")
                     {
                         hit.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("BotonResetP");
                     }
 
-                    if (hit.name == "BotonStart")
+                    if (hit != null && hit.name == "BotonStart")
                     {
                         if (Inventario.idioma == 1)
                         {
@@ -765,7 +769,7 @@ public class Competicion : MonoBehaviour
 
     /// <summary>
     /// Picks a type index with chance proportional to prob. With probs 3 and 1, rnd is drawn from
-    /// 0..4, and values 0-3 give index 0.
+    /// 1..4, and values 1-3 give index 0.
     /// </summary>
     public int RandomPonderado()
     {
@@ -778,7 +782,7 @@ public class Competicion : MonoBehaviour
         }
 
         // The upper bound is exclusive, so suma + 1 includes suma itself.
-        int rnd = UnityEngine.Random.Range(0, suma + 1);
+        int rnd = UnityEngine.Random.Range(1, suma + 1);
 
         for (i = 0; i < tipos.Count; i++)
         {

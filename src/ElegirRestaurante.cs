@@ -26,12 +26,12 @@ public class ElegirRestaurante : MonoBehaviour
 		info = GameObject.Find ("Info").GetComponent<Text> () as Text;
 		energia = GameObject.Find ("Energia").GetComponent<Text> () as Text;
 		energiaExp = GameObject.Find ("EnergiaExp").GetComponent<Text> () as Text;
+		// Regenerate energy from the saved timestamp before the labels and the timer text are
+		// built, so the first frame shows current values.
+		Energias.IntentoLectura();
 		dinero.text = " : " + Inventario.dinero.ToString ();
 		energia.text = " : " + Inventario.energia.ToString ();
 
-		// Regenerate energy from the saved timestamp before the timer text is built, so the first
-		// frame shows current values.
-		Energias.IntentoLectura();
 		// mejoras[3] is used as the energy cap throughout; the countdown shows only while below
 		// it.
 		if( Inventario.energia < Inventario.mejoras[3]){
@@ -106,7 +106,7 @@ public class ElegirRestaurante : MonoBehaviour
 				Collider2D hit = Physics2D.OverlapPoint(touchPos);
 				// Began only swaps the exit button to its pressed sprite; the action fires on
 				// Ended so the button restores first.
-				if(hit.name == "BotonSalir"){
+				if(hit != null && hit.name == "BotonSalir"){
 					GameObject.Find("BotonSalir").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("SalirMultiP");
 				}
 			}else if (Input.touches[0].phase == TouchPhase.Ended) {
@@ -114,9 +114,9 @@ public class ElegirRestaurante : MonoBehaviour
 				Vector3 wp = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
 				Vector2 touchPos = new Vector2(wp.x, wp.y);
 				Collider2D hit = Physics2D.OverlapPoint(touchPos);
-				if (hit.name == "BotonSalir") {
+				if (hit != null && hit.name == "BotonSalir") {
 					StartCoroutine ("Load");
-				}else if (hit.name == "Hamburgueseria") {
+				}else if (hit != null && hit.name == "Hamburgueseria") {
 					// Energy is decremented before Reseteo, which checks for cap minus one to
 					// start the regen clock on the first spend from full.
 					if (Inventario.energia > 0){
@@ -130,7 +130,7 @@ public class ElegirRestaurante : MonoBehaviour
 						else
 							info.text = "THERE IS NOT ENOUGH ENERGY";
 					}
-				}else if (hit.name == "MoreEnergy") {
+				}else if (hit != null && hit.name == "MoreEnergy") {
 					// The energy offer is only shown while below the cap.
 					if(Inventario.energia < Inventario.mejoras[3]){
 						AdvertisementTest.BannerE();

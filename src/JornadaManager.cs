@@ -260,6 +260,7 @@ public class JornadaManager : MonoBehaviour {
 					Destroy (transform.GetChild (i).gameObject);
 				}
 				StartCoroutine ("Ganar");
+				yield break;
 
 			}
 
@@ -503,15 +504,17 @@ public class JornadaManager : MonoBehaviour {
 			// the round ends early.
 			Inventario.Guardar ();
 		}
-		// The failure feedback, including the X image, only runs when sound effects are on.
-		if (fallo && Inventario.sfx == 1) {
+		// The failure feedback shows the X image; its sound plays only when sound effects are on.
+		if (fallo) {
 
 			GetComponent<AudioSource> ().pitch = 1f;
 
 			Mascotero ("MascotaTriste",1.4f);
 
 
-			GetComponent<AudioSource> ().PlayOneShot (Resources.Load ("TRON") as AudioClip);
+			if (Inventario.sfx == 1) {
+				GetComponent<AudioSource> ().PlayOneShot (Resources.Load ("TRON") as AudioClip);
+			}
 
 			StopCoroutine ("DesactivaDescubierta");
 			GameObject.Find ("NewBurger").GetComponent<Image> ().enabled = true;
@@ -659,10 +662,12 @@ public class JornadaManager : MonoBehaviour {
 				}
 
 
-				// Closing the help picture resumes the timer that opening it stopped.
+				// Closing the help picture resumes the timer that opening it stopped, once the
+				// board is up.
 				if (fotoAyuda.enabled) {
 					fotoAyuda.enabled = false;
-					StartCoroutine ("Contador");
+					if (panel [0, 0] != null)
+						StartCoroutine ("Contador");
 				}
 
 				if (hit != null) {
@@ -782,15 +787,14 @@ public class JornadaManager : MonoBehaviour {
 			totalProbs += tt.prob;
 		}
 
-		// Random.Range with ints excludes the upper bound, so the roll runs from 0 to totalProbs
-		// inclusive. With weights {3, 1}, the total is 4: rolls 0–3 pick index 0 and roll 4 picks
+		// Random.Range with ints excludes the upper bound, so the roll runs from 1 to totalProbs
+		// inclusive. With weights {3, 1}, the total is 4: rolls 1–3 pick index 0 and roll 4 picks
 		// index 1.
-		int azarador = Random.Range(0, totalProbs + 1);
+		int azarador = Random.Range(1, totalProbs + 1);
 		iterador = 0;
 
 		// Walks the running sum until it reaches the roll. The first type whose cumulative weight
-		// is at least the roll wins, so a type with prob 0 can still win a roll of 0 if it comes
-		// first.
+		// is at least the roll wins, so a type with prob 0 never wins.
 		while (iterador<tipos.Count) {
 		
 			sumado += tipos [iterador].prob;

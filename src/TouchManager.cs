@@ -59,8 +59,8 @@ public class TouchManager : MonoBehaviour {
 					//Si el raycast colisiona
 					if (col != null){
 						actual = col.GetComponent<Ingrediente>().DevolverTipoIngrediente();
-						//Si el ingrediente es del mismo tipo
-						if (primer.indice==actual.indice){
+						//Si el ingrediente es del mismo tipo, en una cadena empezada
+						if (lista.Count>0 && primer.indice==actual.indice){
 							//si el objeto que toca no es el último y la distancia es corta
 							if (ultimo!=col.gameObject && Vector2.Distance(col.transform.position, lista.Last().transform.position)<1.5f){
 								if (col.GetComponent<Renderer>().material.color.a!=0.5f){

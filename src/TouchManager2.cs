@@ -67,9 +67,9 @@ public class TouchManager2 : MonoBehaviour {
 					if (col != null){
 						
 						//si se ha tocado primero pan
-						if (primerI.indice==0){
-							// Moves are handled only while primerI.indice is 0, that is, while the
-							// chain opened on bread.
+						if (lista.Count>0 && primerI.indice==0){
+							// Moves are handled only while a chain is open and primerI.indice is 0,
+							// that is, while the chain opened on bread.
 							actual = col.GetComponent<Ingrediente>().DevolverTipoIngrediente();
 							
 							//si el actual no es pan, el ultimo es pan y no hay pan final
@@ -167,9 +167,10 @@ public class TouchManager2 : MonoBehaviour {
 										}
 										//si el ultimo no es el tocado y el tocado es de alpha la mitad
 										if (ultimo!=col.gameObject && Vector2.Distance(col.transform.position, lista.Last().transform.position)<1.5f){
-											// Touching the opening bread again removes only the
-											// last piece and resets both end types to bread.
-											if (col.GetComponent<Renderer>().material.color.a==0.5f && col.gameObject==lista[0]){
+											// Backing onto the opening bread while the chain holds
+											// a single filling drops that filling and resets both
+											// end types to bread.
+											if (col.GetComponent<Renderer>().material.color.a==0.5f && col.gameObject==lista[0] && lista.Count==2){
 												//disminuyo la frecuencia
 												freq -=0.1f;
 												if(Inventario.sfx==1){

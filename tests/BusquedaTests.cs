@@ -25,14 +25,27 @@ public class BusquedaTests
     public void UnaCadenaDeTresLlenaLaDespensaYGastaUnMovimiento()
     {
         Mercado();
+        // A touch that begins off the board chains nothing.
+        Arrastrar(new Vector2(-1, 0), new Vector2(3, 0), new Vector2(4, 0), new Vector2(5, 0));
+        SinErrores();
         Arrastrar(Fila(3, 4));
         Assert.Equal(70, Inventario.contenedores[0].cantidad);
         Assert.Equal("MOVIMIENTOS: 7", Texto("Text"));
         Arrastrar(Fila(3, 4, 5));
-        // Bread is credited twice, one unit a piece at mejoras[0] 0.
-        Assert.Equal(76, Inventario.contenedores[0].cantidad);
+        // One unit a piece at mejoras[0] 0.
+        Assert.Equal(73, Inventario.contenedores[0].cantidad);
         Assert.Equal("MOVIMIENTOS: 6", Texto("Text"));
-        Assert.Equal("76", Texto("T1"));
+        Assert.Equal("73", Texto("T1"));
+    }
+
+    [Fact]
+    public void UnTipoSinPesoNoSaleEnElMercado()
+    {
+        Mercado();
+        Inventario.tipos[0].prob = 0;
+        BusquedaManager busqueda = GameObject.Find("Tablero").GetComponent<BusquedaManager>();
+        for (int i = 0; i < 1000; i++)
+            Assert.NotEqual(0, Inventario.escenario.ingredientes[busqueda.RandomPonderado()].indice);
     }
 
     [Fact]

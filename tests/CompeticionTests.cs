@@ -19,6 +19,9 @@ public class CompeticionTests
         Tocar("C");
         Assert.Equal(7, Application.loadedLevel);
         Assert.Equal(50, Inventario.dinero);
+        // The help, closed by a touch off every button before the start.
+        Tocar("BotonAyuda");
+        Arrastrar(new Vector2(30, 30));
         Tocar("BotonStart");
     }
 
@@ -44,11 +47,25 @@ public class CompeticionTests
     }
 
     [Fact]
+    public void UnTipoSinPesoNoSaleEnLaCompeticion()
+    {
+        Competir();
+        Inventario.tipos[pan].prob = 0;
+        Competicion competicion = GameObject.Find("Tablero").GetComponent<Competicion>();
+        for (int i = 0; i < 1000; i++)
+            Assert.NotEqual(pan, Inventario.escenario.ingredientes[competicion.RandomPonderado()].indice);
+    }
+
+    [Fact]
     public void UnNuevoRecordSeGuardaAbreLaCreacionYSePublicaEnLaClasificacionDelMenu()
     {
         Competir();
         Poner(GameObject.Find("Tablero").GetComponent<Competicion>(), "dineroCompeti", 250);
-        Motor.Correr(92);
+        // One clock: the round still runs after a minute.
+        Motor.Correr(60);
+        Assert.Equal(7, Application.loadedLevel);
+        Assert.DoesNotContain(Motor.registro, l => l.Contains("(Competicion."));
+        Motor.Correr(32);
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(250, Inventario.mejor);
         Assert.Equal(1, Inventario.crear);

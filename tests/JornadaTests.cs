@@ -40,6 +40,11 @@ public class JornadaTests
         Assert.Equal(": 16", Texto("Dinero"));
         Assert.Equal(118, Inventario.contenedores[pan].cantidad);
         Assert.Equal(119, Inventario.contenedores[carne].cantidad);
+        // After a bread chain, a touch that begins off the board chains nothing.
+        Tablero.Celda(0, 0, carne);
+        Motor.registro.Clear();
+        Arrastrar(new Vector2(-1, 0), new Vector2(0, 0));
+        SinErrores();
         // While gold lasts a recipe pays double, one gold a recipe.
         Inventario.oro = 2;
         Tablero.Hamburguesa(0, pan, carne, pan);
@@ -58,6 +63,26 @@ public class JornadaTests
         Assert.Equal("Equis", GameObject.Find("NewBurger").GetComponent<Image>().sprite.name);
         Assert.Equal(118, Inventario.contenedores[pan].cantidad);
         Assert.Equal(118, Inventario.contenedores[carne].cantidad);
+        // Back on the opening bread with two fillings chained, the chain stays and still closes.
+        Tablero.Celda(2, 0, pan);
+        Tablero.Celda(2, 1, carne);
+        Tablero.Celda(3, 1, carne);
+        Tablero.Celda(3, 0, pan);
+        Arrastrar(new Vector2(2, 0), new Vector2(2, 1), new Vector2(3, 1), new Vector2(2, 0), new Vector2(3, 0));
+        Assert.Equal(116, Inventario.contenedores[pan].cantidad);
+        Assert.Equal(116, Inventario.contenedores[carne].cantidad);
+    }
+
+    [Fact]
+    public void UnTipoSinPesoNoSaleEnElTablero()
+    {
+        Partida(() => Inventario.tuto = 4);
+        Tocar("J");
+        Tocar("BotonStart");
+        Inventario.tipos[pan].prob = 0;
+        JornadaManager jornada = GameObject.Find("Tablero").GetComponent<JornadaManager>();
+        for (int i = 0; i < 1000; i++)
+            Assert.NotEqual(pan, Inventario.escenario.ingredientes[jornada.RandomPonderado()].indice);
     }
 
     [Fact]
@@ -91,7 +116,16 @@ public class JornadaTests
             Inventario.tuto = 10;
             Inventario.energia = 1;
         });
-        Trabajar();
+        Tocar("J");
+        // A touch off every button of the picker does nothing.
+        Motor.registro.Clear();
+        Arrastrar(new Vector2(30, 30));
+        SinErrores();
+        Tocar("Hamburgueseria");
+        // The help, closed before the start, leaves one clock.
+        Tocar("BotonAyuda");
+        Arrastrar(new Vector2(30, 30));
+        Tocar("BotonStart");
         Assert.Equal(0, Inventario.energia);
         Motor.Correr(35);
         Assert.Equal(3, Application.loadedLevel);
