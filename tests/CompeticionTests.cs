@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Juego;
 
@@ -36,9 +37,12 @@ public class CompeticionTests
         Tablero.Hamburguesa(1, pan, carne, lechuga, pan);
         Assert.Equal("COMBO X1.2", Texto("Combo"));
         Assert.Equal(": 6", Texto("Dinero"));
+        // With sound off the cross still shows.
+        Inventario.sfx = 0;
         Tablero.Hamburguesa(2, pan, carne, carne, pan);
         Assert.Equal("COMBO X1.0", Texto("Combo"));
         Assert.Equal(": 6", Texto("Dinero"));
+        Assert.Equal("Equis", GameObject.Find("NewBurger").GetComponent<Image>().sprite.name);
         Tablero.Hamburguesa(3, pan, carne, pan);
         Assert.Equal("COMBO X1.2", Texto("Combo"));
         Tablero.Hamburguesa(4, pan, carne, pan);

@@ -12,6 +12,8 @@ public class EnergiaTests
         {
             Inventario.tuto = 10;
             Inventario.energia = energia;
+            Inventario.contenedores[0].cantidad = 100;
+            Inventario.contenedores[1].cantidad = 100;
             PlayerPrefs.SetString("sysString", DateTime.Now.AddMinutes(-minutos).ToBinary().ToString());
         });
     }
@@ -29,6 +31,15 @@ public class EnergiaTests
         Assert.Equal(" : 7", Texto("Energia"));
         Assert.Equal(" ", Texto("EnergiaExp"));
         SinErrores();
+    }
+
+    [Fact]
+    public void ElSelectorDeRestauranteMuestraLaEnergiaRecuperada()
+    {
+        Partida(3, 12);
+        Tocar("J");
+        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal(" : 5", Texto("Energia"));
     }
 
     [Fact]

@@ -55,7 +55,12 @@ public class JornadaTests
     [Fact]
     public void UnaCadenaQueNoEsRecetaNoPaga()
     {
-        Partida(() => Inventario.tuto = 4);
+        // With sound off the cross still shows.
+        Partida(() =>
+        {
+            Inventario.tuto = 4;
+            Inventario.sfx = 0;
+        });
         Tocar("J");
         Tocar("BotonStart");
         Tablero.Hamburguesa(0, pan, carne, carne, pan);
