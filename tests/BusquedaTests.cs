@@ -42,10 +42,7 @@ public class BusquedaTests
     public void UnTipoSinPesoNoSaleEnElMercado()
     {
         Mercado();
-        Inventario.tipos[0].prob = 0;
-        BusquedaManager busqueda = GameObject.Find("Tablero").GetComponent<BusquedaManager>();
-        for (int i = 0; i < 1000; i++)
-            Assert.NotEqual(0, Inventario.escenario.ingredientes[busqueda.RandomPonderado()].indice);
+        Tablero.SinPan(GameObject.Find("Tablero").GetComponent<BusquedaManager>().RandomPonderado);
     }
 
     [Fact]

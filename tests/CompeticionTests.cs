@@ -54,10 +54,7 @@ public class CompeticionTests
     public void UnTipoSinPesoNoSaleEnLaCompeticion()
     {
         Competir();
-        Inventario.tipos[pan].prob = 0;
-        Competicion competicion = GameObject.Find("Tablero").GetComponent<Competicion>();
-        for (int i = 0; i < 1000; i++)
-            Assert.NotEqual(pan, Inventario.escenario.ingredientes[competicion.RandomPonderado()].indice);
+        Tablero.SinPan(GameObject.Find("Tablero").GetComponent<Competicion>().RandomPonderado);
     }
 
     [Fact]

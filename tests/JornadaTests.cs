@@ -84,10 +84,7 @@ public class JornadaTests
         Partida(() => Inventario.tuto = 4);
         Tocar("J");
         Tocar("BotonStart");
-        Inventario.tipos[pan].prob = 0;
-        JornadaManager jornada = GameObject.Find("Tablero").GetComponent<JornadaManager>();
-        for (int i = 0; i < 1000; i++)
-            Assert.NotEqual(pan, Inventario.escenario.ingredientes[jornada.RandomPonderado()].indice);
+        Tablero.SinPan(GameObject.Find("Tablero").GetComponent<JornadaManager>().RandomPonderado);
     }
 
     [Fact]

@@ -105,6 +105,14 @@ static class Tablero
         panel[x, y].GetComponent<Ingrediente>().CargarTipoIngrediente(Inventario.tipos[tipo]);
     }
 
+    /// <summary>With bread at weight 0, a thousand rolls of the round's weighted draw never give bread.</summary>
+    public static void SinPan(Func<int> randomPonderado)
+    {
+        Inventario.tipos[0].prob = 0;
+        for (int i = 0; i < 1000; i++)
+            Assert.NotEqual(0, Inventario.escenario.ingredientes[randomPonderado()].indice);
+    }
+
     /// <summary>Lays the burger up column x from row 0, then chains it.</summary>
     public static void Hamburguesa(int x, params int[] capas)
     {
