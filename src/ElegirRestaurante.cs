@@ -18,14 +18,14 @@ public class ElegirRestaurante : MonoBehaviour
 
 	void Start ()
 	{
-		mas = GameObject.Find("mas").GetComponent<SpriteRenderer>() as SpriteRenderer;
+		mas = GameObject.Find("mas").GetComponent<SpriteRenderer>();
 
 		StartCoroutine ("Actualizar");
 		StartCoroutine ("Pajaros");
-		dinero = GameObject.Find ("Dinero").GetComponent<Text> () as Text;
-		info = GameObject.Find ("Info").GetComponent<Text> () as Text;
-		energia = GameObject.Find ("Energia").GetComponent<Text> () as Text;
-		energiaExp = GameObject.Find ("EnergiaExp").GetComponent<Text> () as Text;
+		dinero = GameObject.Find ("Dinero").GetComponent<Text> ();
+		info = GameObject.Find ("Info").GetComponent<Text> ();
+		energia = GameObject.Find ("Energia").GetComponent<Text> ();
+		energiaExp = GameObject.Find ("EnergiaExp").GetComponent<Text> ();
 		// Regenerate energy from the saved timestamp before the labels and the timer text are
 		// built, so the first frame shows current values.
 		Energias.IntentoLectura();

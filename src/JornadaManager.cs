@@ -303,8 +303,7 @@ public class JornadaManager : MonoBehaviour {
 			aux.Add (go.GetComponent<Ingrediente> ().tipoIng);
 		}
 		bool fallo = true;
-		foreach(Receta rr in recetasDisp){
-			Receta r = rr as Receta;
+		foreach(Receta r in recetasDisp){
 			
 			if(r.EsIgual(aux)){
 				fallo = false;

@@ -630,7 +630,7 @@ public class MenuCarrera : MonoBehaviour
                                 StopCoroutine(Timer());
                                 if (Inventario.sfx == 1)
                                 {
-                                    this.emisor.PlayOneShot((AudioClip)Resources.Load("Monedas") as AudioClip);
+                                    this.emisor.PlayOneShot(Resources.Load("Monedas") as AudioClip);
                                 }
                                 SceneManager.LoadScene("Busqueda");
                             }
@@ -697,7 +697,7 @@ public class MenuCarrera : MonoBehaviour
                         StopCoroutine(Timer());
                         if (Inventario.sfx == 1)
                         {
-                            this.emisor.PlayOneShot((AudioClip)Resources.Load("Monedas") as AudioClip);
+                            this.emisor.PlayOneShot(Resources.Load("Monedas") as AudioClip);
                         }
                         SceneManager.LoadScene("Busqueda");
                     }
@@ -715,7 +715,7 @@ public class MenuCarrera : MonoBehaviour
                             StopCoroutine(Timer());
                             if (Inventario.sfx == 1)
                             {
-                                this.emisor.PlayOneShot((AudioClip)Resources.Load("Monedas") as AudioClip);
+                                this.emisor.PlayOneShot(Resources.Load("Monedas") as AudioClip);
                             }
                             SceneManager.LoadScene("Busqueda");
                         }
@@ -866,7 +866,7 @@ public class MenuCarrera : MonoBehaviour
                             StopCoroutine(Timer());
                             if (Inventario.sfx == 1)
                             {
-                                this.emisor.PlayOneShot((AudioClip)Resources.Load("Monedas") as AudioClip);
+                                this.emisor.PlayOneShot(Resources.Load("Monedas") as AudioClip);
                             }
                             SceneManager.LoadScene("Busqueda");
                         }
@@ -921,7 +921,7 @@ public class MenuCarrera : MonoBehaviour
                             StopCoroutine(Timer());
                             if (Inventario.sfx == 1)
                             {
-                                this.emisor.PlayOneShot((AudioClip)Resources.Load("Monedas") as AudioClip);
+                                this.emisor.PlayOneShot(Resources.Load("Monedas") as AudioClip);
                             }
                             SceneManager.LoadScene("Busqueda");
                         }
@@ -1053,7 +1053,7 @@ public class MenuCarrera : MonoBehaviour
             {
                 if (Inventario.sfx == 1)
                 {
-                    emisor.PlayOneShot((AudioClip)Resources.Load("golpito") as AudioClip);
+                    emisor.PlayOneShot(Resources.Load("golpito") as AudioClip);
                 }
                 Vector3 joy = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
                 Vector2 joy2D = new Vector2(joy.x, joy.y);
