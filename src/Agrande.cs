@@ -46,12 +46,10 @@ public class Agrande : MonoBehaviour{
 		// the scale snaps back to normal.
 		for (int i = 0; i < 6; i++) {
 			if(gameObject.name == "Bocadillo"){
-				RectTransform layoutTransform=GetComponent<Image> ().rectTransform;
-				layoutTransform.localScale*=1.002f;
+				GetComponent<Image> ().rectTransform.localScale*=1.002f;
 			}
 			else if(gameObject.name == "Rayo"){
-				RectTransform layoutTransform=GetComponent<Image> ().rectTransform;
-				layoutTransform.localScale*=1.02f;
+				GetComponent<Image> ().rectTransform.localScale*=1.02f;
 			}
 			else{
 				transform.localScale *= 1.01f;
@@ -73,12 +71,10 @@ public class Agrande : MonoBehaviour{
 			
 		for (int i = 0; i < 6; i++) {
 			if(gameObject.name == "Bocadillo"){
-				RectTransform layoutTransform=GetComponent<Image> ().rectTransform;
-				layoutTransform.localScale*=0.998f;
+				GetComponent<Image> ().rectTransform.localScale*=0.998f;
 			}
 			else if(gameObject.name == "Rayo"){
-				RectTransform layoutTransform=GetComponent<Image> ().rectTransform;
-				layoutTransform.localScale*=0.998f;
+				GetComponent<Image> ().rectTransform.localScale*=0.998f;
 			}
 			else{
 				transform.localScale *= 0.999f;

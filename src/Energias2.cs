@@ -35,10 +35,6 @@ public class Energias2 : MonoBehaviour {
 		long temp = Convert.ToInt64( PlayerPrefs. GetString("sysString")); 
 		currentDate = DateTime.Now;
 		oldDate = DateTime.FromBinary(temp); 
-		// hourI and minI are computed from clock fields; the loop is governed only by
-		// differenceTime.
-		int hourI = currentDate.Hour - oldDate.Hour;
-		int minI = currentDate.Minute - oldDate.Minute;
 		TimeSpan differenceTime = currentDate.Subtract(oldDate);
 		
 		// Each point granted takes minutosEspera off differenceTime, so one point comes per
@@ -47,7 +43,6 @@ public class Energias2 : MonoBehaviour {
 			print("Vida*");
 			Inventario.energia++;
 			Inventario.Guardar ();
-			minI -= minutosEspera;
 			differenceTime -= TimeSpan.FromMinutes(minutosEspera);
 			PlayerPrefs.SetString("sysString", DateTime.Now.ToBinary().ToString());  
 		}
