@@ -642,8 +642,7 @@ public class Inventario : MonoBehaviour {
 			// A recipe qualifies only if every index it uses is available. Custom recipes with an
 			// empty slot (-1) never qualify.
 			foreach(int i in r.receta) {
-				int indice = i;
-				if (ingredientes.Exists(x => x.indice == indice) && correcto) {
+				if (ingredientes.Exists(x => x.indice == i) && correcto) {
 					correcto = true;
 				} else {
 					correcto = false;
