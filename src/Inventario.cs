@@ -125,304 +125,271 @@ public class Inventario : MonoBehaviour {
 			contenedores.Add (new Contenedor (carne, 70));
 
 			// Creación de esencial
-			List<int> temp0 = new List<int>{
-				0, 1, 0
-			};
 			A0 = new Receta (
-				temp0,
+				new List<int>{
+					0, 1, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, pan
 				},
 				"HamCa", 1, false
 			);
 
-			List<int> temp1 = new List<int>{
-				0, 1, 2, 0
-			};
 			A1 = new Receta (
-				temp1,
+				new List<int>{
+					0, 1, 2, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, lechuga, pan
 				}, "HamCaLe", 4, false
 			);
-			List<int> temp2 = new List<int>{
-				0, 1, 2, 3, 0
-			};
 			A2 = new Receta (
-				temp2,
+				new List<int>{
+					0, 1, 2, 3, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, lechuga, tomate, pan
 				}, "HamCaLeTo", 7, false
 			);
-			List<int> temp3 = new List<int>{
-				0, 1, 4, 1, 0
-			};
 			A3 = new Receta (
-				temp3,
+				new List<int>{
+					0, 1, 4, 1, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, carne, pan
 				}, "HamCaQuCa", 6, false
 			);
-			List<int> temp4 = new List<int>{
-				0, 1, 5, 4, 0
-			};
 			A4 = new Receta (
-				temp4,
+				new List<int>{
+					0, 1, 5, 4, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, bacon, queso, pan
 				}, "HamCaBaQu", 8, false
 			);
-			List<int> temp5 = new List<int>{
-				0, 1, 4, 6, 0
-			};
 			A5 = new Receta (
-				temp5,
+				new List<int>{
+					0, 1, 4, 6, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, mostaza, pan
 				}, "HamCaQuMo", 9, false
 			);
-			List<int> temp6 = new List<int>{
-				0, 1, 4, 7, 0
-			};
 			A6 = new Receta (
-				temp6,
+				new List<int>{
+					0, 1, 4, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, ketchup, pan
 				}, "HamCaQuKe", 9, false
 			);
-			List<int> temp7 = new List<int>{
-				0, 1, 2, 3, 8, 0
-			};
 			A7 = new Receta (
-				temp7,
+				new List<int>{
+					0, 1, 2, 3, 8, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, lechuga, tomate, cebolla, pan
 				}, "HamCaLeToCe", 26, false
 			);
-			List<int> temp8 = new List<int>{
-				0, 1, 4, 9, 7, 0
-			};
 			A8 = new Receta (
-				temp8,
+				new List<int>{
+					0, 1, 4, 9, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, pepino, ketchup, pan
 				}, "HamCaQuPeKe", 28, false
 			);
-			List<int> temp9 = new List<int>{
-				0, 1, 4, 3, 8, 2, 7, 0
-			};
 			A9 = new Receta (
-				temp9,
+				new List<int>{
+					0, 1, 4, 3, 8, 2, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, tomate, cebolla, lechuga, ketchup, pan
 				}, "HamCompleta", 210, false
 			);
-			List<int> temp10 = new List<int>{
-				0, 1, 5, 8, 11, 0
-			};
 			A10 = new Receta (
-				temp10,
+				new List<int>{
+					0, 1, 5, 8, 11, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, bacon, cebolla, barbacoa, pan
 				}, "HamCaBaCeBar", 32, false
 			);
-			List<int> temp12 = new List<int>{
-				0, 1, 3, 4, 13, 0
-			};
 			A11 = new Receta (
-				temp12,
+				new List<int>{
+					0, 1, 3, 4, 13, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, tomate, queso, guacamole, pan
 				}, "HamCaToQuGu", 32, false
 			);
-			List<int> temp11 = new List<int>{
-				0, 1, 2, 3, 4, 10, 0
-			};
 			A12 = new Receta (
-				temp11,
+				new List<int>{
+					0, 1, 2, 3, 4, 10, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, lechuga, tomate, queso, huevo, pan
 				}, "HamCaLeToQuHu", 92, false
 			);
-			List<int> temp13 = new List<int>{
-				0, 1, 3, 4, 10, 12, 0
-			};
 			A13 = new Receta (
-				temp13,
+				new List<int>{
+					0, 1, 3, 4, 10, 12, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, tomate, queso, huevo, jamon, pan
 				}, "HamCaToQuHuJa", 94, false
 			);
 
-			List<int> temp20 = new List<int>{
-				0, 1, 4, 0
-			};
 			B0 = new Receta(
-				temp20,
+				new List<int>{
+					0, 1, 4, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, pan
 				}, "S0", 4, true
 			);
-			List<int> temp21 = new List<int>{
-				0, 1, 3, 0
-			};
 			B1 = new Receta(
-				temp21,
+				new List<int>{
+					0, 1, 3, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, tomate, pan
 				}, "S1", 4, true
 			);
-			List<int> temp22 = new List<int>{
-				0, 1, 7, 0
-			};
 			B2 = new Receta(
-				temp22,
+				new List<int>{
+					0, 1, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, ketchup, pan
 				}, "S2", 4, true
 			);
-			List<int> temp23 = new List<int>{
-				0, 1, 5, 12, 0
-			};
 			B3 = new Receta(
-				temp23,
+				new List<int>{
+					0, 1, 5, 12, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, bacon, jamon, pan
 				}, "S3", 9, true
 			);
-			List<int> temp24 = new List<int>{
-				0, 1, 9, 7, 0
-			};
 			B4 = new Receta(
-				temp24,
+				new List<int>{
+					0, 1, 9, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, pepino, ketchup, pan
 				}, "S4", 12, true
 			);
-			List<int> temp25 = new List<int>{
-				0, 1, 5, 11, 0
-			};
 			B5 = new Receta(
-				temp25,
+				new List<int>{
+					0, 1, 5, 11, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, bacon, barbacoa, pan
 				}, "S5", 12, true
 			);
-			List<int> temp26 = new List<int>{
-				0, 1, 2, 13, 0
-			};
 			B6 = new Receta(
-				temp26,
+				new List<int>{
+					0, 1, 2, 13, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, lechuga, guacamole, pan
 				}, "S6", 12, true
 			);
-			List<int> temp27 = new List<int>{
-				0, 1, 10, 12, 0
-			};
 			B7 = new Receta(
-				temp27,
+				new List<int>{
+					0, 1, 10, 12, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, huevo, jamon, pan
 				}, "S7", 14, true
 			);
-			List<int> temp28 = new List<int>{
-				0, 1, 6, 7, 0
-			};
 			B8 = new Receta(
-				temp28,
+				new List<int>{
+					0, 1, 6, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, mostaza, ketchup, pan
 				}, "S8", 13, true
 			);
-			List<int> temp29 = new List<int>{
-				0, 1, 4, 5, 1, 4, 7, 0
-			};
 			B9 = new Receta(
-				temp29,
+				new List<int>{
+					0, 1, 4, 5, 1, 4, 7, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, queso, bacon, carne, queso, ketchup, pan
 				}, "S9", 94, true
 			);
-			List<int> temp30 = new List<int>{
-				0, 2, 3, 8, 0
-			};
 			B10 = new Receta(
-				temp30,
+				new List<int>{
+					0, 2, 3, 8, 0
+				},
 				new List<TipoIngrediente> {
 					pan, lechuga, tomate, cebolla, pan
 				}, "S10", 13, true
 			);
-			List<int> temp31 = new List<int>{
-				0, 2, 3, 8, 10, 0
-			};
 			B11 = new Receta(
-				temp31,
+				new List<int>{
+					0, 2, 3, 8, 10, 0
+				},
 				new List<TipoIngrediente> {
 					pan, lechuga, tomate, cebolla, huevo, pan
 				}, "S11", 34, true
 			);
-			List<int> temp32 = new List<int>{
-				0, 4, 1, 4, 0
-			};
 			B12 = new Receta(
-				temp32,
+				new List<int>{
+					0, 4, 1, 4, 0
+				},
 				new List<TipoIngrediente> {
 					pan, queso, carne, queso, pan
 				}, "S12", 11, true
 			);
-			List<int> temp33 = new List<int>{
-				0, 1, 6, 7, 11, 13, 0
-			};
 			B13 = new Receta(
-				temp33,
+				new List<int>{
+					0, 1, 6, 7, 11, 13, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, mostaza, ketchup, barbacoa, guacamole, pan
 				}, "S13", 98, true
 			);
-			List<int> temp34 = new List<int>{
-				0, 1, 5, 8, 0
-			};
 			B14 = new Receta(
-				temp34,
+				new List<int>{
+					0, 1, 5, 8, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, bacon, cebolla, pan
 				}, "S14", 12, true
 			);
-			List<int> temp35 = new List<int>{
-				0, 1, 11, 0
-			};
 			B15 = new Receta(
-				temp35,
+				new List<int>{
+					0, 1, 11, 0
+				},
 				new List<TipoIngrediente> {
 					pan, carne, barbacoa, pan
 				}, "S15", 5, true
 			);
 			// The -1 entries mark empty slots for the player's own burgers. CreaOwnBurger fills
 			// them in place.
-			List<int> temp36 = new List<int>{
-				0, -1, 0
-			};
 			C0 = new Receta(
-				temp36,
+				new List<int>{
+					0, -1, 0
+				},
 				new List<TipoIngrediente> {
 					pan, nulo, pan
 				}, "Custom1", 3, true
 			);
-			List<int> temp37 = new List<int>{
-				0, -1, -1, 0
-			};
 			C1 = new Receta(
-				temp37,
+				new List<int>{
+					0, -1, -1, 0
+				},
 				new List<TipoIngrediente> {
 					pan, nulo, nulo, pan
 				}, "Custom2", 6, true
 			);
-			List<int> temp38 = new List<int>{
-				0, -1, -1, -1, 0
-			};
 			C2 = new Receta(
-				temp38,
+				new List<int>{
+					0, -1, -1, -1, 0
+				},
 				new List<TipoIngrediente> {
 					pan, nulo, nulo, nulo, pan
 				}, "Custom3", 10, true
