@@ -24,7 +24,7 @@ public class MenuCarrera : MonoBehaviour
     private SpriteRenderer sp;
     private Text info;
     /// <summary>
-    /// Input gate, reset on each menu load and set by MyCoroutine.
+    /// Input gate, reset on each menu load and set by HabilitarToques.
     /// </summary>
     public bool poder;
     private AudioSource emisor;
@@ -126,7 +126,7 @@ public class MenuCarrera : MonoBehaviour
             this.dinero = GameObject.Find("Dinero").GetComponent<Text>();
             this.energia = GameObject.Find("Energia").GetComponent<Text>();
             this.energiaExp = GameObject.Find("EnergiaExp").GetComponent<Text>();
-            // Input stays blocked after each menu load until MyCoroutine sets poder again after
+            // Input stays blocked after each menu load until HabilitarToques sets poder again after
             // tiempo seconds. Without this reset, a touch left over from the previous scene could
             // trigger a button.
             this.poder = false;
@@ -223,7 +223,7 @@ public class MenuCarrera : MonoBehaviour
             
             
             
-            StartCoroutine(MyCoroutine());
+            StartCoroutine(HabilitarToques());
             StartCoroutine(Timer());
             // During steps 0 and 1 the first two ingredients are hidden again, even though the
             // loops above may have shown them.
@@ -610,7 +610,7 @@ public class MenuCarrera : MonoBehaviour
                                 dinero.text = " : " + Inventario.dinero.ToString();
                                 Inventario.CrearEscenarioBusqueda(0);
                                 Energias.Reseteo();
-                                StopCoroutine(MyCoroutine());
+                                StopCoroutine(HabilitarToques());
                                 StopCoroutine(Timer());
                                 SceneManager.LoadScene("Busqueda");
                             }
@@ -626,7 +626,7 @@ public class MenuCarrera : MonoBehaviour
                                 dinero.text = " : " + Inventario.dinero.ToString();
                                 Inventario.CrearEscenarioBusqueda(0);
                                 Energias.Reseteo();
-                                StopCoroutine(MyCoroutine());
+                                StopCoroutine(HabilitarToques());
                                 StopCoroutine(Timer());
                                 if (Inventario.sfx == 1)
                                 {
@@ -693,7 +693,7 @@ public class MenuCarrera : MonoBehaviour
                         dinero.text = " : " + Inventario.dinero.ToString();
                         Inventario.CrearEscenarioBusqueda(1);
                         Energias.Reseteo();
-                        StopCoroutine(MyCoroutine());
+                        StopCoroutine(HabilitarToques());
                         StopCoroutine(Timer());
                         if (Inventario.sfx == 1)
                         {
@@ -711,7 +711,7 @@ public class MenuCarrera : MonoBehaviour
                             dinero.text = " : " + Inventario.dinero.ToString();
                             Inventario.CrearEscenarioBusqueda(1);
                             Energias.Reseteo();
-                            StopCoroutine(MyCoroutine());
+                            StopCoroutine(HabilitarToques());
                             StopCoroutine(Timer());
                             if (Inventario.sfx == 1)
                             {
@@ -771,7 +771,7 @@ public class MenuCarrera : MonoBehaviour
                             {
                                 Inventario.energia--;
                             }
-                            StopCoroutine(MyCoroutine());
+                            StopCoroutine(HabilitarToques());
                             StopCoroutine(Timer());
                             Energias.Reseteo();
                             Inventario.contenedores[0].cantidad = 120;
@@ -818,7 +818,7 @@ public class MenuCarrera : MonoBehaviour
                         if (Inventario.escenario.ingredientes.Count > 1 && Inventario.escenario.ingredientes.Exists(x => x.indice == 0) && Inventario.escenario.ingredientes.Exists(x => x.indice == 1))
                         {
                             Energias.Reseteo();
-                            StopCoroutine(MyCoroutine());
+                            StopCoroutine(HabilitarToques());
                             StopCoroutine(Timer());
                             SceneManager.LoadScene("SeleccionRestaurante");
                         }
@@ -862,7 +862,7 @@ public class MenuCarrera : MonoBehaviour
                             dinero.text = " : " + Inventario.dinero.ToString();
                             Inventario.CrearEscenarioBusqueda(2);
                             Energias.Reseteo();
-                            StopCoroutine(MyCoroutine());
+                            StopCoroutine(HabilitarToques());
                             StopCoroutine(Timer());
                             if (Inventario.sfx == 1)
                             {
@@ -917,7 +917,7 @@ public class MenuCarrera : MonoBehaviour
                             dinero.text = " : " + Inventario.dinero.ToString();
                             Inventario.CrearEscenarioBusqueda(3);
                             Energias.Reseteo();
-                            StopCoroutine(MyCoroutine());
+                            StopCoroutine(HabilitarToques());
                             StopCoroutine(Timer());
                             if (Inventario.sfx == 1)
                             {
@@ -971,7 +971,7 @@ public class MenuCarrera : MonoBehaviour
                                 Energias.Reseteo();
                                 Inventario.dinero -= 100;
                                 StopCoroutine(Timer());
-                                StopCoroutine(MyCoroutine());
+                                StopCoroutine(HabilitarToques());
                                 StopCoroutine(Timer());
                                 SceneManager.LoadScene("Competi");
                             }
@@ -1026,7 +1026,7 @@ public class MenuCarrera : MonoBehaviour
                     }
                     else if (zona.name == "Tienda" && Inventario.tuto>9)
                     {
-                        StopCoroutine(MyCoroutine());
+                        StopCoroutine(HabilitarToques());
                         StopCoroutine(Timer());
                         SceneManager.LoadScene("Tienda");
                     }
@@ -1035,7 +1035,7 @@ public class MenuCarrera : MonoBehaviour
                         // Options only hides the banner instead of destroying it, unlike the
                         // levels handled by the final branch of OnLevelWasLoaded.
                         bannerView.Hide();
-                        StopCoroutine(MyCoroutine());
+                        StopCoroutine(HabilitarToques());
                         StopCoroutine(Timer());
                         SceneManager.LoadScene("Opciones");
                     }
@@ -1392,7 +1392,7 @@ public class MenuCarrera : MonoBehaviour
     /// Runs once per menu load. After tiempo seconds it refreshes the labels and starts accepting
     /// taps.
     /// </summary>
-    private IEnumerator MyCoroutine()
+    private IEnumerator HabilitarToques()
     {
         yield return new WaitForSeconds(this.tiempo);
         Actualizar();
