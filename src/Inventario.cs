@@ -723,8 +723,8 @@ public class Inventario : MonoBehaviour {
 			return false;
 		return true;
 	}
-	public static int ConvierteAInt(bool numero) {
-		if (numero)
+	public static int ConvierteAInt(bool valor) {
+		if (valor)
 			return 1;
 		return 0;
 	}

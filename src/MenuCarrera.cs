@@ -513,9 +513,9 @@ public class MenuCarrera : MonoBehaviour
             {
                 ReiniciarBotones();
                 Actualizar();
-                Vector3 joy = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
-                Vector2 joy2D = new Vector2(joy.x, joy.y);
-                Collider2D zona = Physics2D.OverlapPoint(joy2D);
+                Vector3 wp = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
+                Vector2 touchPos = new Vector2(wp.x, wp.y);
+                Collider2D zona = Physics2D.OverlapPoint(touchPos);
                 // Tutorial steps 0, 3, 6 and 9 move forward on a tap anywhere. This runs before
                 // the button checks below, so the same tap is then handled with the new step. For
                 // example, tapping G1 at step 0 makes the step 1; the G1 branch then raises it to
@@ -1055,9 +1055,9 @@ public class MenuCarrera : MonoBehaviour
                 {
                     emisor.PlayOneShot(Resources.Load("golpito") as AudioClip);
                 }
-                Vector3 joy = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
-                Vector2 joy2D = new Vector2(joy.x, joy.y);
-                Collider2D zona = Physics2D.OverlapPoint(joy2D);
+                Vector3 wp = Camera.main.ScreenToWorldPoint(Input.touches[0].position);
+                Vector2 touchPos = new Vector2(wp.x, wp.y);
+                Collider2D zona = Physics2D.OverlapPoint(touchPos);
                 if (zona!=null && Inventario.idioma==0)
                 {
                     if (zona.name == "J")
