@@ -525,9 +525,9 @@ public class Competicion : MonoBehaviour
     {
         int cuantosPanes = 0;
         int cuantasCarnes = 0;
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < filas; i++)
         {
-            for (int j = 0; j < 7; j++)
+            for (int j = 0; j < columnas; j++)
             {
 
                 if (panel[i, j].GetComponent<Ingrediente>().tipoIng.indice == 0)

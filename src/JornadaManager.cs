@@ -585,8 +585,8 @@ public class JornadaManager : MonoBehaviour {
 	void ChequeoPanesYCarnes(){
 		int contPan = 0, contCarne = 0;
 
-		for (int i = 0; i < 7; i++) {
-			for (int j = 0; j < 7; j++) {
+		for (int i = 0; i < filas; i++) {
+			for (int j = 0; j < columnas; j++) {
 				if (panel [i, j].GetComponent<Ingrediente> ().tipoIng.indice == 0)
 					contPan++;
 				else if (panel [i, j].GetComponent<Ingrediente> ().tipoIng.indice == 1)
