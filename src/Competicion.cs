@@ -818,7 +818,7 @@ public class Competicion : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the Android loading spinner, then reloads the race scene.
+    /// Shows the Android loading spinner, then loads the menu scene, Carrera.
     /// </summary>
     IEnumerator Load()
     {

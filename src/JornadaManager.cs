@@ -479,7 +479,7 @@ public class JornadaManager : MonoBehaviour {
 				// secret ones.
 				if (r.secreta && r.descubierta == 0) {
 					GetComponent<AudioSource> ().pitch = 1f;
-					if (Inventario.sfx == 1) {;	
+					if (Inventario.sfx == 1) {
 						GetComponent<AudioSource> ().PlayOneShot (Resources.Load ("tititititi") as AudioClip);
 					}
 					r.descubierta = 1;

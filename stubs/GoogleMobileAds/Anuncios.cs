@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plugin: banners and interstitials go through a stand-in
-// client that implements the first commit's client interfaces; it loads at once and prints when
+// client that implements the client interfaces in src/; it loads at once and prints when
 // an ad is shown, hidden or destroyed. The rewarded video reports a finished view.
 using System;
 using GoogleMobileAds.Common;

@@ -1,6 +1,6 @@
 // Stand-in for the Google Play Games plugin: a platform that signs a local player in, keeps
 // achievements and scores in memory and prints them on its leaderboard and achievements
-// screens; and the plugin types that the first commit's plugin files name.
+// screens; and the plugin types that the plugin files in src/ name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
