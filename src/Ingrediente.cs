@@ -137,7 +137,7 @@ public class Ingrediente : MonoBehaviour {
 			destruir = false;
 			GetComponent<SpriteRenderer>().color = new Vector4 (1, 1, 1, 1);
 			// Random tilt of -30 to 30 degrees toward which Meneo eases.
-			giro = new Quaternion (transform.rotation.x, transform.rotation.y, transform.rotation.z, transform.rotation.w) * Quaternion.Euler (0, 0, UnityEngine.Random.Range (-30, 30));
+			giro = transform.rotation * Quaternion.Euler (0, 0, UnityEngine.Random.Range (-30, 30));
 			cantidadText = GetComponentInChildren<Text> ();
 			// Weights for quantities x10, x5, x3, x1 in percent. For mejoras[0] of 3 they are 3,
 			// 9, 18, 70; level 1 gives 0, 0, 6, 94.
@@ -179,7 +179,7 @@ public class Ingrediente : MonoBehaviour {
 	}
 	public void Selecc(){
 		// Flips about 180 degrees, plus up to 45 either way, when selected.
-		giro = new Quaternion (transform.rotation.x, transform.rotation.y, transform.rotation.z, transform.rotation.w) * Quaternion.Euler (0, 0, 180 + UnityEngine.Random.Range (-45, 45));
+		giro = transform.rotation * Quaternion.Euler (0, 0, 180 + UnityEngine.Random.Range (-45, 45));
 	}
 	
 	public int RandomPonderado () {
